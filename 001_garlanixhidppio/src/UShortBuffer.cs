@@ -1,0 +1,125 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace garlanix.hidppio
+{
+	/// <summary>
+	/// Size fixes the record at 496 bytes; the single long only sets alignment, so the bytes stay
+	/// opaque to managed code.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 496)]
+	[NativeCppClass, UnsafeValueType]
+	public struct FeatureRecord
+	{
+		private long storage;
+		[StructLayout(LayoutKind.Sequential, Size = 16)]
+		[CLSCompliant(false), NativeCppClass]
+		public struct color
+		{
+			private long storage;
+			[SpecialName]
+			public static unsafe void Initialize (FeatureRecord.color* target)
+			{
+			}
+		}
+		[StructLayout(LayoutKind.Sequential, Size = 128)]
+		[CLSCompliant(false), NativeCppClass, UnsafeValueType]
+		public struct active_profile_resolution_change
+		{
+			private long storage;
+		}
+		[StructLayout(LayoutKind.Sequential, Size = 24)]
+		[NativeCppClass, CLSCompliant(false)]
+		public struct onboard_macro
+		{
+			private long storage;
+		}
+		[StructLayout(LayoutKind.Sequential, Size = 16)]
+		[NativeCppClass, CLSCompliant(false)]
+		public struct onboard_profile_directory_entry
+		{
+			private long storage;
+		}
+		[StructLayout(LayoutKind.Sequential, Size = 24)]
+		[CLSCompliant(false), NativeCppClass]
+		public struct onboard_profiles_info
+		{
+			private long storage;
+		}
+		[StructLayout(LayoutKind.Sequential, Size = 128)]
+		[NativeCppClass, UnsafeValueType, CLSCompliant(false)]
+		public struct profile_activation
+		{
+			private long storage;
+		}
+	}
+	public class UShortBuffer : IEnumerable<ushort>
+	{
+		private ushort[] m_internal_array;
+		/// <summary>
+		/// Index must be 0 to Count() - 1, else IndexOutOfRangeException.
+		/// </summary>
+		public ushort this[int index] {
+			get {
+				return m_internal_array[index];
+			}
+			set {
+				m_internal_array[index] = value;
+			}
+		}
+		public virtual int Count ()
+		{
+			return m_internal_array.Length;
+		}
+		public virtual IEnumerator<ushort> GetEnumerator ()
+		{
+			var temp = ((IEnumerable<ushort>)m_internal_array).GetEnumerator ();
+			GC.KeepAlive (this);
+			return temp;
+		}
+		internal virtual IEnumerator GetEnumerator1 ()
+		{
+			return GetEnumerator ();
+		}
+		IEnumerator System.Collections.IEnumerable.GetEnumerator ()
+		{
+			return GetEnumerator1 ();
+		}
+		/// <summary>
+		/// The new buffer owns a separate copy, so edits to either do not reach the other.
+		/// </summary>
+		public virtual UShortBuffer Clone ()
+		{
+			ushort[] destinationArray;
+			int length;
+			var src = m_internal_array;
+			length = src.Length;
+			destinationArray = new ushort[length];
+			Array.Copy(src, 0, destinationArray, 0, length);
+			return new UShortBuffer (destinationArray);
+		}
+		public virtual ushort[] ToArray ()
+		{
+			var temp = (ushort[])m_internal_array.Clone ();
+			GC.KeepAlive (this);
+			return temp;
+		}
+		/// <summary>
+		/// Wraps the given array without copying, so writes through the indexer reach the caller's
+		/// array. A null array makes later member calls throw.
+		/// </summary>
+		public UShortBuffer (ushort[] array)
+		{
+			m_internal_array = array;
+		}
+		/// <summary>
+		/// Zero gives an empty buffer; a negative size throws OverflowException.
+		/// </summary>
+		public UShortBuffer (int size)
+		{
+			m_internal_array = new ushort[size];
+		}
+	}
+}

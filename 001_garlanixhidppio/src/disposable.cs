@@ -1,0 +1,127 @@
+namespace garlanix.hidppio {
+public class Disposable : System.IDisposable {
+	private System.Threading.CancellationTokenSource m_cts = new System.Threading.CancellationTokenSource();
+	void DisposeManaged() {
+		DoDispose(true);
+		System.GC.SuppressFinalize(this);
+	}
+	void DisposeUnmanaged() {
+		DoDispose(false);
+	}
+	protected virtual void DoDispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+		if (disposing) {
+			// Cancelling before disposing lets every token handed out by Token observe
+			// cancellation; disposing first would leave waiters without the signal.
+			m_cts.Cancel();
+			var v1 = m_cts;
+			if (v1 != null) {
+				v1.Dispose();
+			}
+		}
+		System.GC.KeepAlive(this);
+	}
+	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+		// True also suppresses finalization. False runs DoDispose(false), which does nothing in
+		// this base class.
+		if (A_0) {
+			DisposeManaged();
+		} else {
+			DisposeUnmanaged();
+		}
+	}
+	protected System.Threading.CancellationToken Token {
+		get {
+			var v2 = m_cts.Token;
+			// Keeps this instance reachable until the token has been read, so a finalizer cannot
+			// run mid-call.
+			System.GC.KeepAlive(this);
+			return v2;
+		}
+	}
+	public void Dispose() {
+		Dispose(true);
+		System.GC.SuppressFinalize(this);
+		System.GC.KeepAlive(this);
+	}
+}
+}
+namespace garlanix.hidppio.errors {
+public class ResponseError : System.Exception {
+	private string m_what;
+	private int m_error;
+	private string m_request;
+	private string m_response;
+	public int ErrorCode {
+		get {
+			return m_error;
+		}
+	}
+	public string Request {
+		get {
+			return m_request;
+		}
+	}
+	public string Response {
+		get {
+			return m_response;
+		}
+	}
+}
+}
+namespace garlanix.hidppio {
+public sealed class HidppDeviceProvider : Disposable {
+	public event System.Action<DeviceBase> DeviceAdded {
+		// Synchronized locks on this instance, so adds and removes on one provider run one at a
+		// time.
+		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
+		add {
+			m_device_added = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Combine(m_device_added, value);
+			System.GC.KeepAlive(this);
+		}
+		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
+		remove {
+			m_device_added = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Remove(m_device_added, value);
+			System.GC.KeepAlive(this);
+		}
+	}
+	[System.Runtime.CompilerServices.SpecialName]
+	protected void raise_DeviceAdded(DeviceBase value0) {
+		// The handler list is copied to a local so a concurrent remove between the null check and
+		// the call cannot make the invoked delegate null.
+		System.Action<DeviceBase> v0 = m_device_added;
+		if (v0 != null) {
+			v0.Invoke(value0);
+		}
+	}
+	private System.Action<DeviceBase> m_device_added;
+	public event System.Action<DeviceBase> DeviceRemoved {
+		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
+		add {
+			m_device_removed = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Combine(m_device_removed, value);
+			System.GC.KeepAlive(this);
+		}
+		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
+		remove {
+			m_device_removed = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Remove(m_device_removed, value);
+			System.GC.KeepAlive(this);
+		}
+	}
+	[System.Runtime.CompilerServices.SpecialName]
+	protected void raise_DeviceRemoved(DeviceBase value0) {
+		System.Action<DeviceBase> v0 = m_device_removed;
+		if (v0 != null) {
+			v0.Invoke(value0);
+		}
+	}
+	private System.Action<DeviceBase> m_device_removed;
+	/// <summary>
+	/// Keeping these handlers in fields ties their lifetime to the provider.
+	/// </summary>
+	private HidppDeviceProvider.DeviceEventHandler m_on_device_added;
+	private HidppDeviceProvider.DeviceEventHandler m_on_device_removed;
+	private unsafe delegate void DeviceEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.DeviceEventArgs* dev);
+	private System.Collections.Generic.Dictionary<string, DeviceBase> m_devices;
+	private object m_devices_lock;
+}
+}

@@ -1,0 +1,19 @@
+using System;
+using garlanix.hidppio;
+
+namespace garlanix.hidppio.@internal
+{
+	internal class SWControlProvider : garlanix.hidppio.@internal.Disposable
+	{
+		private unsafe garlanix.hidppio.az.__l2.SWControlLambda* m_lambda;
+		public unsafe garlanix.hidppio.Feature8070.SWControl GetSWControl()
+		{
+			// KeepAlive keeps this provider alive until the native call through m_lambda has
+			// returned.
+			var _retval = Module1.gsw(m_lambda);
+			GC.KeepAlive(this);
+			return _retval;
+		}
+	}
+
+}

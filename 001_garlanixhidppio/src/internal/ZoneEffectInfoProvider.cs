@@ -1,0 +1,19 @@
+using System;
+using garlanix.hidppio;
+
+namespace garlanix.hidppio.@internal
+{
+	internal class ZoneEffectInfoProvider : garlanix.hidppio.@internal.Disposable
+	{
+		private unsafe garlanix.hidppio.bb.__l2.ZoneEffectInfoLambda* m_lambda;
+		public unsafe garlanix.hidppio.Feature8070.ZoneEffectInfo GetZoneEffectInfo()
+		{
+			// KeepAlive keeps this provider from being finalized while the native call still uses
+			// m_lambda.
+			var _retval = Module1.gsq(m_lambda);
+			GC.KeepAlive(this);
+			return _retval;
+		}
+	}
+
+}

@@ -1,0 +1,33 @@
+namespace garlanix.hidppio.onboard_profiles
+{
+    using System;
+
+    public sealed partial class OnboardProfile : Disposable
+    {
+        /// <summary>
+        /// Writes the default DPI resolution, trying DPI_V1 before DPI_V6 in the same order as the
+        /// getter. Does nothing when neither exists.
+        /// </summary>
+        public unsafe void SetDpiDefaultResolution(int resolution)
+        {
+            lock (this)
+            {
+                this._validate_sector_or_throw();
+                if (NativeModule.all_profile_info_HasComponent(this.m_manager, component_id.DPI_V1))
+                {
+                    dpi_v1_component* v1Component = NativeModule.all_profile_info_GetDpiV1Component(this.m_manager, component_id.DPI_V1);
+                    NativeStandard.ByteVector* v1Sector = this.m_native_sector;
+                    // The cast keeps only the low byte, so 300 is stored as 44 and -1 as 255.
+                    NativeModule.dpi_v1_component_set_resolution_default(v1Component, v1Sector, (byte) resolution);
+                }
+                else if (NativeModule.all_profile_info_HasComponent(this.m_manager, component_id.DPI_V6))
+                {
+                    dpi_v6_component* v6Component = NativeModule.all_profile_info_GetDpiV6Component(this.m_manager, component_id.DPI_V6);
+                    NativeStandard.ByteVector* v6Sector = this.m_native_sector;
+                    NativeModule.dpi_v6_component_set_resolution_default(v6Component, v6Sector, (byte) resolution);
+                }
+                GC.KeepAlive(this);
+            }
+        }
+    }
+}

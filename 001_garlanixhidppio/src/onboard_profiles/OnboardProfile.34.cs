@@ -1,0 +1,16 @@
+namespace garlanix.hidppio.onboard_profiles
+{
+    public sealed partial class OnboardProfile : Disposable
+    {
+        /// <summary>
+        /// Stores the effect in the logo power save lighting component.
+        /// </summary>
+        public void SetLogoPowerSaveLighting(Feature8071.EffectData effect_data)
+        {
+            lock (this)
+            {
+                this._Set8071EffectData(component_id.LOGO_POWER_SAVE_LIGHTING, effect_data);
+            }
+        }
+    }
+}
