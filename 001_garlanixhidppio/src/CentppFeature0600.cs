@@ -4,7 +4,7 @@ using System.Drawing;
 namespace garlanix.hidppio
 {
 	public sealed class CentppFeature0600 :
-		FeatureBase2
+		Feature
 	{
 		public class DeviceInfo
 		{
@@ -1996,5 +1996,20 @@ namespace garlanix.hidppio
 		/// </summary>
 		private EffectSyncEventHandler m_on_effect_sync_event;
 		private UserActivityEventHandler m_on_user_activity_event;
+
+		public unsafe CentppFeature0600(DeviceBase device) : base(device, new FeatureDescr(device, 0x0600))
+		{
+			this.m_on_effect_sync_event = (sender, notification) => this.raise_OnEffectSyncBroadcast(new CentppFeature0600.EffectSyncEvent
+			{
+				rgb_cluster_index = notification->rgb_cluster_index,
+				effect_counter = notification->effect_counter
+			});
+			this.m_on_user_activity_event = (sender, notification) => this.raise_OnUserActivityBroadcast(new CentppFeature0600.UserActivityEvent
+			{
+				activity_type = (CentppFeature0600.UserActivityEvent.ACTIVITY_TYPE)notification->activity_type
+			});
+			this.Subscribe(0, this.m_on_effect_sync_event);
+			this.Subscribe(1, this.m_on_user_activity_event);
+		}
 	} /* class CentppFeature0600 */
 } /* namespace garlanix.hidppio */

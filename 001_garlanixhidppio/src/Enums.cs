@@ -41,4 +41,29 @@ namespace garlanix.hidppio {
         /// </summary>
         RECEIVER,
     };
+
+    /// <summary>
+    /// Report rates in their wire values, from the slowest upward; INVALID comes last.
+    /// </summary>
+    public enum ReportRateExtended : byte {
+        REPORT_RATE_EXT_8_MS = 0,
+        REPORT_RATE_EXT_4_MS = 1,
+        REPORT_RATE_EXT_2_MS = 2,
+        REPORT_RATE_EXT_1_MS = 3,
+        REPORT_RATE_EXT_500_US = 4,
+        REPORT_RATE_EXT_250_US = 5,
+        REPORT_RATE_EXT_125_US = 6,
+        REPORT_RATE_EXT_INVALID = 0xFF,
+    };
+
+    /// <summary>
+    /// Report rate of the classic profile formats: the milliseconds between two reports.
+    /// </summary>
+    public enum ReportRate : byte {
+        REPORT_RATE_1_MS = 1,
+        REPORT_RATE_2_MS = 2,
+        REPORT_RATE_4_MS = 4,
+        REPORT_RATE_8_MS = 8,
+        REPORT_RATE_INVALID = 0xFF,
+    };
 }

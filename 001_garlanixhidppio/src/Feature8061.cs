@@ -1,5 +1,3 @@
-using garlanix.hidppio.@internal;
-
 namespace garlanix.hidppio
 {
     public class Feature8061Base : garlanix.hidppio.Feature
@@ -12,6 +10,10 @@ namespace garlanix.hidppio
         /// </summary>
         public static int FeatureId = 32865;
 
+        public Feature8061Base(garlanix.hidppio.DeviceBase device) : base(device, new FeatureDescr(device, FeatureId))
+        {
+        }
+
         public unsafe Feature8061Handle* NativeFeature
         {
             get;
@@ -20,7 +22,7 @@ namespace garlanix.hidppio
 
     public sealed class Feature8061 : garlanix.hidppio.Feature8061Base
     {
-        public Feature8061(garlanix.hidppio.HidppDevice device) : base(device)
+        public Feature8061(garlanix.hidppio.DeviceBase device) : base(device)
         {
         }
 

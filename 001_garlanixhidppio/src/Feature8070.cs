@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using garlanix.hidppio.@internal;
 
 namespace garlanix.hidppio
 {
@@ -13,6 +12,10 @@ namespace garlanix.hidppio
         /// </summary>
         public static int FeatureId = 32880;
 
+        public Feature8070Base(garlanix.hidppio.DeviceBase device) : base(device, new FeatureDescr(device, FeatureId))
+        {
+        }
+
         public unsafe Feature8070Handle* NativeFeature
         {
             get;
@@ -24,6 +27,17 @@ namespace garlanix.hidppio
         private System.Action<garlanix.hidppio.Feature8070.SyncEffectEvent> m_on_sync_effect_broadcast;
 
         private garlanix.hidppio.Feature8070.SyncEffectEventHandler m_on_sync_event;
+
+        public unsafe Feature8070(garlanix.hidppio.DeviceBase device) : base(device)
+        {
+            m_on_sync_event = (sender, notification) => raise_OnSyncEffectBroadcast(new garlanix.hidppio.Feature8070.SyncEffectEvent
+            {
+                zone_control = (garlanix.hidppio.Feature8070.SyncEffectEvent.ZONE_CONTROL)notification->zone_control,
+                zone_index = notification->zone_index,
+                effect_counter = notification->effect_counter
+            });
+            Subscribe(0, m_on_sync_event);
+        }
 
         public event System.Action<garlanix.hidppio.Feature8070.SyncEffectEvent> OnSyncEffectBroadcast
         {

@@ -12,7 +12,7 @@ namespace garlanix.hidppio
 	// Device: Keyboard, Headset, Mouse.<b /><b />
 	// This feature defines a set of RGB LED effects.
 	/// </summary>
-	public sealed class Feature8071 : FeatureBase
+	public sealed class Feature8071 : Feature
 	{
     #region TLV Field definitions
 
@@ -2250,6 +2250,17 @@ namespace garlanix.hidppio
 		/// </summary>
 		private EffectSyncEventHandler m_on_effect_sync_event;
 		private UserActivityEventHandler m_on_user_activity_event;
+
+		public unsafe Feature8071(DeviceBase device) : base(device, new FeatureDescr(device, 0x8071))
+		{
+			m_on_effect_sync_event = (sender, notification) => raise_OnEffectSyncBroadcast(new EffectSyncEvent {
+				rgb_cluster_index = notification->rgb_cluster_index,
+				effect_counter = notification->effect_counter });
+			m_on_user_activity_event = (sender, notification) => raise_OnUserActivityBroadcast(new UserActivityEvent {
+				activity_type = (UserActivityEvent.ACTIVITY_TYPE)notification->activity_type });
+			Subscribe(0, m_on_effect_sync_event);
+			Subscribe(1, m_on_user_activity_event);
+		}
 
 		/// <summary>
 		/// Reflects updated synchronize custom effects counter for use with the synchronize effect feature

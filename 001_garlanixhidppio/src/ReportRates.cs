@@ -74,10 +74,10 @@ namespace garlanix.hidppio
 		{
             var _max_report_rate = garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_INVALID;
 
-            // Walks the enum in declared value order and stops at the first unsupported rate, so a
-            // gap hides any faster rate above it. INVALID comes first and maps to bit 0, so the
-            // loop breaks at once and the result stays INVALID unless INVALID is not the lowest
-            // value.
+            // Walks the enum in value order, from 8 ms upward, and stops at the first unsupported
+            // rate, so a gap hides any faster rate above it. INVALID (0xFF) comes last and maps to
+            // bit 0, so the walk ends there at the latest; with 8 ms unsupported the result stays
+            // INVALID.
             foreach (garlanix.hidppio.ReportRateExtended _rate_value_var in System.Enum.GetValues(typeof(garlanix.hidppio.ReportRateExtended)))
             {
                 if (!hasReportRate(_rate_value_var))

@@ -14,6 +14,31 @@ namespace garlanix.hidppio
 	public struct FeatureRecord
 	{
 		private long storage;
+		/// <summary>
+		/// Native report rate values, the same as ReportRate.
+		/// </summary>
+		public enum REPORT_RATE : byte
+		{
+			REPORT_RATE_1_MS = 1,
+			REPORT_RATE_2_MS = 2,
+			REPORT_RATE_4_MS = 4,
+			REPORT_RATE_8_MS = 8,
+			REPORT_RATE_INVALID = 0xFF
+		}
+		/// <summary>
+		/// Native extended report rate values, the same as ReportRateExtended.
+		/// </summary>
+		public enum REPORT_RATE_EXT : byte
+		{
+			REPORT_RATE_EXT_8_MS = 0,
+			REPORT_RATE_EXT_4_MS = 1,
+			REPORT_RATE_EXT_2_MS = 2,
+			REPORT_RATE_EXT_1_MS = 3,
+			REPORT_RATE_EXT_500_US = 4,
+			REPORT_RATE_EXT_250_US = 5,
+			REPORT_RATE_EXT_125_US = 6,
+			REPORT_RATE_EXT_INVALID = 0xFF
+		}
 		[StructLayout(LayoutKind.Sequential, Size = 16)]
 		[CLSCompliant(false), NativeCppClass]
 		public struct color

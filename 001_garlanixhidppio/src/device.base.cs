@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using msclr;
+using BaseDeviceType = HidppDeviceType;
 
 /// <summary>
 ///  HID device base
@@ -57,6 +58,40 @@ unsafe public class DeviceBase : Disposable
 
 	Dictionary<System.Type, IDisposable>	m_features = null;
 	object									m_features_lock = new object();
+
+	/// <summary>
+	///  Takes over the native device and starts reading its reports
+	/// </summary>
+	internal DeviceBase(device* native_device)
+	{
+		m_device = native_device;
+		m_features = new Dictionary<System.Type, IDisposable>();
+		m_on_connection_changed = (sender, is_connected) => raise_ConnectionChanged(this, is_connected);
+		NativeModule.device_set_connection_callback(m_device, Marshal.GetFunctionPointerForDelegate(m_on_connection_changed));
+		NativeModule.device_start_reading(m_device, Token);
+	}
+
+	/// <summary>
+	///  Disposes the features, stops the reading and closes the native device
+	/// </summary>
+	protected override void DoDispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			lock (m_features_lock)
+			{
+				foreach (var feature in m_features.Values)
+					feature.Dispose();
+				m_features.Clear();
+			}
+		}
+		base.DoDispose(disposing);
+		if (disposing)
+		{
+			NativeModule.device_close(m_device);
+			m_device = null;
+		}
+	}
 
 	/// <summary>
 	///  Device type

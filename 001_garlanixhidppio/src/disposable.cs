@@ -52,6 +52,17 @@ public class ResponseError : System.Exception {
 	private int m_error;
 	private string m_request;
 	private string m_response;
+	public ResponseError(string what, int error, string request, string response) {
+		m_what = what;
+		m_error = error;
+		m_request = request;
+		m_response = response;
+	}
+	public override string Message {
+		get {
+			return m_what + " (error " + m_error + ", request " + m_request + ", response " + m_response + ")";
+		}
+	}
 	public int ErrorCode {
 		get {
 			return m_error;
@@ -71,12 +82,67 @@ public class ResponseError : System.Exception {
 }
 namespace garlanix.hidppio {
 public sealed class HidppDeviceProvider : Disposable {
+	/// <summary>
+	/// Watches the machine's HID devices.
+	/// </summary>
+	public HidppDeviceProvider() : this(HidSharp.DeviceList.Local) {
+	}
+	/// <summary>
+	/// Watches the given device list.
+	/// </summary>
+	public unsafe HidppDeviceProvider(HidSharp.DeviceList device_list) {
+		m_devices = new System.Collections.Generic.Dictionary<string, DeviceBase>();
+		m_devices_lock = new object();
+		m_on_device_added = (sender, dev) => {
+			DeviceBase device = new DeviceBase(dev->device);
+			lock (m_devices_lock) {
+				m_devices[NativeModule.device_path(dev->device)] = device;
+				raise_DeviceAdded(device);
+			}
+		};
+		m_on_device_removed = (sender, dev) => {
+			DeviceBase device;
+			lock (m_devices_lock) {
+				if (!m_devices.Remove(NativeModule.device_path(dev->device), out device)) {
+					return;
+				}
+				raise_DeviceRemoved(device);
+			}
+			device.Dispose();
+		};
+		m_watcher = NativeModule.device_watch(device_list,
+			System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(m_on_device_added),
+			System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(m_on_device_removed));
+	}
+	/// <summary>
+	/// Stops the watching and disposes the devices, which stops their reading.
+	/// </summary>
+	protected override void DoDispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
+		if (disposing) {
+			NativeModule.device_unwatch(m_watcher);
+			lock (m_devices_lock) {
+				foreach (DeviceBase device in m_devices.Values) {
+					device.Dispose();
+				}
+				m_devices.Clear();
+			}
+		}
+		base.DoDispose(disposing);
+	}
+	private System.IntPtr m_watcher;
 	public event System.Action<DeviceBase> DeviceAdded {
 		// Synchronized locks on this instance, so adds and removes on one provider run one at a
 		// time.
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
 		add {
-			m_device_added = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Combine(m_device_added, value);
+			// The devices already present are announced to the new handler under the same lock
+			// that announces new ones, so it hears each device once.
+			lock (m_devices_lock) {
+				m_device_added = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Combine(m_device_added, value);
+				foreach (DeviceBase device in m_devices.Values) {
+					value.Invoke(device);
+				}
+			}
 			System.GC.KeepAlive(this);
 		}
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]

@@ -17,6 +17,21 @@ public sealed class FeatureDescr
 	int m_version;
 
 	/// <summary>
+	///  Asks the device's root feature (index 0, function 0 getFeature) for the feature's index,
+	///  type and version; a feature that the device does not list (index 0) is refused
+	/// </summary>
+	internal unsafe FeatureDescr(DeviceBase device, int id)
+	{
+		byte[] answer = NativeModule.device_request(device.NativeDevice, 0, 0, (byte)(id >> 8), (byte)id);
+		if (answer[0] == 0)
+			throw new NotSupportedException(string.Format("The device has no feature 0x{0:X4}.", id));
+		m_id = id;
+		m_index = answer[0];
+		m_options = answer[1];
+		m_version = answer[2];
+	}
+
+	/// <summary>
 	///  Feature ID
 	/// </summary>
 	public int Id => m_id;
@@ -70,11 +85,21 @@ public class Feature : Disposable
 	public FeatureDescr Descr => m_descr;
 
 	/// <summary>
+	///  Hands the device the callback for one of this feature's events
+	/// </summary>
+	internal unsafe void Subscribe(byte event_id, Delegate callback)
+	{
+		NativeModule.device_subscribe(m_device.NativeDevice, (byte)m_descr.Index, event_id, Marshal.GetFunctionPointerForDelegate(callback));
+	}
+
+	/// <summary>
 	/// Always forwards to the base class, so its cleanup still runs. Derived features that hold
 	/// their own resources release them here before calling base.
 	/// </summary>
-	protected override void DoDispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	protected override unsafe void DoDispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
+		if (disposing)
+			NativeModule.device_unsubscribe(m_device.NativeDevice, (byte)m_descr.Index);
 		base.DoDispose(disposing);
 	}
 }
