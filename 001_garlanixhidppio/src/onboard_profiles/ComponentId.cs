@@ -30,8 +30,10 @@ namespace garlanix.hidppio.onboard_profiles
     report_rate_wired,
     dpi_v6,
     dpi_delta,
+    bunny_hopping,
+    analog_button,
     /// <summary>
-    /// MAX_ID equals the count of real kinds, 24 here.
+    /// MAX_ID equals the count of real kinds, 26 here.
     /// </summary>
     MAX_ID
   }
