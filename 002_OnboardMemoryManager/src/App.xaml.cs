@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace OnboardMemoryManager
+{
+    public partial class App : Application
+    {
+    }
+}
