@@ -96,10 +96,15 @@ public class Feature : Disposable
 	/// Always forwards to the base class, so its cleanup still runs. Derived features that hold
 	/// their own resources release them here before calling base.
 	/// </summary>
-	protected override unsafe void DoDispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	protected override void DoDispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		if (disposing)
-			NativeModule.device_unsubscribe(m_device.NativeDevice, (byte)m_descr.Index);
+		{
+			unsafe
+			{
+				NativeModule.device_unsubscribe(m_device.NativeDevice, (byte)m_descr.Index);
+			}
+		}
 		base.DoDispose(disposing);
 	}
 }
