@@ -27,7 +27,11 @@ namespace OnboardMemoryManager.Models
             _feature = feature;
             Sector = sector;
             _onboardProfile = feature.ReadProfile(sector);
-            _bunnyHoppingTimeout = _onboardProfile.GetBunnyHoppingTimeout() * _bunny_hopping_unit_ms;
+            HasBunnyHopping = _onboardProfile.HasComponent(ComponentId.bunny_hopping);
+            if (HasBunnyHopping)
+            {
+                _bunnyHoppingTimeout = _onboardProfile.GetBunnyHoppingTimeout() * _bunny_hopping_unit_ms;
+            }
             if (_onboardProfile.HasComponent(ComponentId.analog_button))
             {
                 for (uint buttonId = 0; buttonId < buttonCount; buttonId++)
@@ -51,6 +55,11 @@ namespace OnboardMemoryManager.Models
         }
 
         public int Sector { get; }
+
+        /// <summary>
+        /// False for the profile formats without a bunny-hopping timeout.
+        /// </summary>
+        public bool HasBunnyHopping { get; }
 
         public string Name => "Profile in sector " + Sector;
 
