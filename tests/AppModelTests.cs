@@ -28,9 +28,9 @@ namespace Tests
             var feature = setup.Dev.GetFeature<Feature8100>();
             var profile = new HIDProfile(feature, 1, setup.Device.ButtonCount);
             byte[] raw = setup.Device.Sector(1);
-            Assert.Equal(raw[15] * 100u, profile.BunnyHoppingTimeout);
+            Assert.Equal(raw[17] * 100u, profile.BunnyHoppingTimeout);
             Assert.Equal(setup.Device.ButtonCount, profile.AnalogButtons.Count);
-            Assert.Equal(raw[156 + 4], profile.AnalogButtons[1].ActuationPoint);
+            Assert.Equal(raw[158 + 4], profile.AnalogButtons[1].ActuationPoint);
 
             profile.BunnyHoppingTimeout = 800;
             profile.AnalogButtons[1].HapticLevel = 300;

@@ -25,20 +25,20 @@ namespace Tests
             byte[] raw = setup.Device.Sector(2);
             Assert.Equal((ReportRateExtended)raw[0], profile.GetReportRateWireless());
             Assert.Equal((ReportRateExtended)raw[1], profile.GetReportRateWired());
-            Assert.Equal((raw[2], raw[3]), (profile.GetDpiDefaultResolution(), profile.GetDpiShiftResolution()));
-            Assert.Equal(raw[8] << 8 | raw[9], profile.GetWriteCounter());
-            Assert.Equal(raw[10] << 8 | raw[11], profile.GetPowerSaveTimeout());
-            Assert.Equal(raw[12] << 8 | raw[13], profile.GetPowerOffTimeout());
-            Assert.Equal(raw[14], (byte)profile.GetLightingFlags());
-            Assert.Equal(raw[15], profile.GetBunnyHoppingTimeout());
+            Assert.Equal((raw[2] << 8 | raw[3], raw[4] << 8 | raw[5]), (profile.GetDpiDefaultResolution(), profile.GetDpiShiftResolution()));
+            Assert.Equal(raw[10] << 8 | raw[11], profile.GetWriteCounter());
+            Assert.Equal(raw[12] << 8 | raw[13], profile.GetPowerSaveTimeout());
+            Assert.Equal(raw[14] << 8 | raw[15], profile.GetPowerOffTimeout());
+            Assert.Equal(raw[16], (byte)profile.GetLightingFlags());
+            Assert.Equal(raw[17], profile.GetBunnyHoppingTimeout());
             var cluster = profile.GetCluster1Passive();
-            Assert.Equal((Feature8071.EFFECT_ID)raw[145], cluster.effect_id);
-            Assert.Equal(raw[155], cluster.data[9]);
-            // Analog buttons from byte 156, four bytes each: button 2 at 164.
-            Assert.Equal(raw[164], profile.GetActuationPoint(2));
-            Assert.Equal(raw[165], profile.GetRapidTriggerSensitivity(2));
-            Assert.Equal(raw[166] != 0, profile.GetRapidTriggerEnable(2));
-            Assert.Equal(raw[167], profile.GetHapticLevel(2));
+            Assert.Equal((Feature8071.EFFECT_ID)raw[147], cluster.effect_id);
+            Assert.Equal(raw[157], cluster.data[9]);
+            // Analog buttons from byte 158, four bytes each: button 2 at 166.
+            Assert.Equal(raw[166], profile.GetActuationPoint(2));
+            Assert.Equal(raw[167], profile.GetRapidTriggerSensitivity(2));
+            Assert.Equal(raw[168] != 0, profile.GetRapidTriggerEnable(2));
+            Assert.Equal(raw[169], profile.GetHapticLevel(2));
         }
 
         [Fact]
@@ -50,8 +50,8 @@ namespace Tests
             {
                 profile.SetReportRateWired(ReportRateExtended.REPORT_RATE_EXT_125_US);
                 profile.SetReportRateWireless(ReportRateExtended.REPORT_RATE_EXT_1_MS);
-                profile.SetDpiDefaultResolution(2);
-                profile.SetDpiShiftResolution(4);
+                profile.SetDpiDefaultResolution(400);
+                profile.SetDpiShiftResolution(800);
                 profile.SetWriteCounter(258);
                 profile.SetPowerSaveTimeout(300);
                 profile.SetPowerOffTimeout(600);
@@ -67,14 +67,14 @@ namespace Tests
             using var again = onboard.ReadProfile(1);
             Assert.Equal(ReportRateExtended.REPORT_RATE_EXT_125_US, again.GetReportRateWired());
             Assert.Equal(ReportRateExtended.REPORT_RATE_EXT_1_MS, again.GetReportRateWireless());
-            Assert.Equal((2, 4), (again.GetDpiDefaultResolution(), again.GetDpiShiftResolution()));
+            Assert.Equal((400, 800), (again.GetDpiDefaultResolution(), again.GetDpiShiftResolution()));
             Assert.Equal((258, 300, 600), (again.GetWriteCounter(), again.GetPowerSaveTimeout(), again.GetPowerOffTimeout()));
             Assert.Equal((byte)0xFF, again.GetLightingFlags());
             Assert.Equal(7, again.GetBunnyHoppingTimeout());
             Assert.Equal((40, 3, true, 2), (again.GetActuationPoint(5), again.GetRapidTriggerSensitivity(5), again.GetRapidTriggerEnable(5), again.GetHapticLevel(5)));
             var effect = new Feature8071.EffectDataCycling(again.GetCluster0Active());
             Assert.Equal(1000, effect.period);
-            Assert.Equal(new byte[] { 0x01, 0x02 }, setup.Device.Sector(1)[8..10]);
+            Assert.Equal(new byte[] { 0x01, 0x02 }, setup.Device.Sector(1)[10..12]);
             Assert.Throws<ArgumentOutOfRangeException>(() => again.GetActuationPoint(6));
         }
 
@@ -85,14 +85,16 @@ namespace Tests
             var onboard = setup.Dev.GetFeature<Feature8100>();
             using var profile = onboard.ReadProfile(1);
             byte[] raw = setup.Device.Sector(1);
-            Assert.Equal((raw[1], raw[2]), (profile.GetDpiDefaultResolution(), profile.GetDpiShiftResolution()));
+            Assert.Equal((raw[1] << 8 | raw[2], raw[3] << 8 | raw[4]), (profile.GetDpiDefaultResolution(), profile.GetDpiShiftResolution()));
+            profile.SetDpiShiftResolution(1600);
+            Assert.Equal(1600, profile.GetDpiShiftResolution());
             Assert.Equal((ReportRate)raw[0], profile.GetReportRate());
             profile.SetReportRate(ReportRate.REPORT_RATE_2_MS);
             Assert.Equal(ReportRate.REPORT_RATE_2_MS, profile.GetReportRate());
-            Assert.Equal(raw[6], (byte)profile.GetPowerMode());
-            Assert.Equal(raw[7] != 0, profile.GetAngleSnapping());
+            Assert.Equal(raw[8], (byte)profile.GetPowerMode());
+            Assert.Equal(raw[9] != 0, profile.GetAngleSnapping());
             profile.SetAngleSnapping(!profile.GetAngleSnapping());
-            Assert.Equal(raw[7] == 0, profile.GetAngleSnapping());
+            Assert.Equal(raw[9] == 0, profile.GetAngleSnapping());
 
             // Components that the classic formats lack: fallbacks, and setters that change nothing.
             Assert.False(profile.HasComponent(ComponentId.bunny_hopping));

@@ -95,7 +95,7 @@ internal static unsafe partial class NativeModule
 			case Feature8100.PROFILE_FORMAT.PROFILE_FORMAT_HEAT:
 				return new[]
 				{
-					(component_id.REPORT_RATE, 1), (component_id.DPI_V1, 2), (component_id.COLOR, 3),
+					(component_id.REPORT_RATE, 1), (component_id.DPI_V1, 4), (component_id.COLOR, 3),
 					(component_id.POWER_MODE, 1), (component_id.ANGLE_SNAPPING, 1),
 					(component_id.POWER_SAVE_TIMEOUT, 2), (component_id.POWER_OFF_TIMEOUT, 2),
 					(component_id.BUTTON_FUNCTIONS, 4 * button_count), (component_id.G_SHIFT_FUNCTION, 4 * button_count),
@@ -108,7 +108,7 @@ internal static unsafe partial class NativeModule
 				return new[]
 				{
 					(component_id.REPORT_RATE_WIRELESS, 1), (component_id.REPORT_RATE_WIRED, 1),
-					(component_id.DPI_V6, 2), (component_id.DPI_DELTA, 4), (component_id.WRITE_COUNTER, 2),
+					(component_id.DPI_V6, 4), (component_id.DPI_DELTA, 4), (component_id.WRITE_COUNTER, 2),
 					(component_id.POWER_SAVE_TIMEOUT, 2), (component_id.POWER_OFF_TIMEOUT, 2),
 					(component_id.LIGHTING_FLAGS, 1), (component_id.BUNNY_HOPPING, 1),
 					(component_id.BUTTON_FUNCTIONS, 4 * button_count), (component_id.G_SHIFT_FUNCTION, 4 * button_count),
@@ -194,15 +194,18 @@ internal static unsafe partial class NativeModule
 	internal static FeatureRecord.REPORT_RATE_EXT report_rate_wired_component_get_report_rate(report_rate_wired_component* component, NativeStandard.ByteVector* sector) => (FeatureRecord.REPORT_RATE_EXT)place(component, sector)[0];
 	internal static void report_rate_wired_component_set_report_rate(report_rate_wired_component* component, NativeStandard.ByteVector* sector, FeatureRecord.REPORT_RATE_EXT value) => place(component, sector)[0] = (byte)value;
 
-	// DPI: the default resolution index, then the shift resolution index.
-	internal static byte dpi_v1_component_get_resolution_default(dpi_v1_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[0];
-	internal static void dpi_v1_component_set_resolution_default(dpi_v1_component* component, NativeStandard.ByteVector* sector, byte value) => place(component, sector)[0] = value;
-	internal static byte dpi_v1_component_get_resolution_shift(dpi_v1_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[1];
-	internal static void dpi_v1_component_set_resolution_shift(dpi_v1_component* component, NativeStandard.ByteVector* sector, byte value) => place(component, sector)[1] = value;
-	internal static byte dpi_v6_component_get_resolution_default(dpi_v6_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[0];
-	internal static void dpi_v6_component_set_resolution_default(dpi_v6_component* component, NativeStandard.ByteVector* sector, byte value) => place(component, sector)[0] = value;
-	internal static byte dpi_v6_component_get_resolution_shift(dpi_v6_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[1];
-	internal static void dpi_v6_component_set_resolution_shift(dpi_v6_component* component, NativeStandard.ByteVector* sector, byte value) => place(component, sector)[1] = value;
+	static ushort get_big_endian(byte* value) => (ushort)(value[0] << 8 | value[1]);
+	static void set_big_endian(byte* value, ushort new_value) { value[0] = (byte)(new_value >> 8); value[1] = (byte)new_value; }
+
+	// DPI: the default resolution, then the shift resolution, two big-endian bytes each.
+	internal static ushort dpi_v1_component_get_resolution_default(dpi_v1_component* component, NativeStandard.ByteVector* sector) => get_big_endian(place(component, sector));
+	internal static void dpi_v1_component_set_resolution_default(dpi_v1_component* component, NativeStandard.ByteVector* sector, ushort value) => set_big_endian(place(component, sector), value);
+	internal static ushort dpi_v1_component_get_resolution_shift(dpi_v1_component* component, NativeStandard.ByteVector* sector) => get_big_endian(place(component, sector) + 2);
+	internal static void dpi_v1_component_set_resolution_shift(dpi_v1_component* component, NativeStandard.ByteVector* sector, ushort value) => set_big_endian(place(component, sector) + 2, value);
+	internal static ushort dpi_v6_component_get_resolution_default(dpi_v6_component* component, NativeStandard.ByteVector* sector) => get_big_endian(place(component, sector));
+	internal static void dpi_v6_component_set_resolution_default(dpi_v6_component* component, NativeStandard.ByteVector* sector, ushort value) => set_big_endian(place(component, sector), value);
+	internal static ushort dpi_v6_component_get_resolution_shift(dpi_v6_component* component, NativeStandard.ByteVector* sector) => get_big_endian(place(component, sector) + 2);
+	internal static void dpi_v6_component_set_resolution_shift(dpi_v6_component* component, NativeStandard.ByteVector* sector, ushort value) => set_big_endian(place(component, sector) + 2, value);
 
 	internal static byte power_mode_component_get_power_mode(power_mode_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[0];
 	internal static bool angle_snapping_component_get_angle_snapping(angle_snapping_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[0] != 0;

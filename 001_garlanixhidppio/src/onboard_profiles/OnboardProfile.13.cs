@@ -17,14 +17,14 @@ namespace garlanix.hidppio.onboard_profiles
                 {
                     dpi_v1_component* v1Component = NativeModule.all_profile_info_GetDpiV1Component(this.m_manager, component_id.DPI_V1);
                     NativeStandard.ByteVector* v1Sector = this.m_native_sector;
-                    // The cast keeps only the low byte, so 300 is stored as 44 and -1 as 255.
-                    NativeModule.dpi_v1_component_set_resolution_shift(v1Component, v1Sector, (byte) resolution);
+                    // The cast keeps the low two bytes, so -1 is stored as 65535.
+                    NativeModule.dpi_v1_component_set_resolution_shift(v1Component, v1Sector, (ushort) resolution);
                 }
                 else if (NativeModule.all_profile_info_HasComponent(this.m_manager, component_id.DPI_V6))
                 {
                     dpi_v6_component* v6Component = NativeModule.all_profile_info_GetDpiV6Component(this.m_manager, component_id.DPI_V6);
                     NativeStandard.ByteVector* v6Sector = this.m_native_sector;
-                    NativeModule.dpi_v6_component_set_resolution_shift(v6Component, v6Sector, (byte) resolution);
+                    NativeModule.dpi_v6_component_set_resolution_shift(v6Component, v6Sector, (ushort) resolution);
                 }
                 GC.KeepAlive(this);
             }
