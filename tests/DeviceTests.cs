@@ -56,6 +56,10 @@ namespace Tests
             Assert.Equal(2, added.Count);
             setup.List.Remove(second);
             Assert.Equal(new[] { added[1] }, removed);
+
+            // Disposing again, after the provider did, and the provider twice, does nothing.
+            removed[0].Dispose();
+            setup.Provider.Dispose();
         }
 
         [Fact]

@@ -16,6 +16,7 @@ public class Disposable : System.IDisposable {
 			var v1 = m_cts;
 			if (v1 != null) {
 				v1.Dispose();
+				m_cts = null;
 			}
 		}
 		System.GC.KeepAlive(this);
@@ -23,7 +24,10 @@ public class Disposable : System.IDisposable {
 	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
 		// True also suppresses finalization. False runs DoDispose(false), which does nothing in
-		// this base class.
+		// this base class. A repeated dispose finds the source released and does nothing.
+		if (m_cts == null) {
+			return;
+		}
 		if (A_0) {
 			DisposeManaged();
 		} else {
