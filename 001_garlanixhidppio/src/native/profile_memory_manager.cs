@@ -215,18 +215,8 @@ internal static unsafe partial class NativeModule
 	internal static byte lighting_flags_component_get_lighting(lighting_flags_component* component, NativeStandard.ByteVector* sector) => place(component, sector)[0];
 	internal static void lighting_flags_component_set_lighting(lighting_flags_component* component, NativeStandard.ByteVector* sector, byte value) => place(component, sector)[0] = value;
 
-	internal static ushort big_endian_two_bytes_component_get_value(big_endian_two_bytes_component* component, NativeStandard.ByteVector* sector)
-	{
-		byte* value = place(component, sector);
-		return (ushort)(value[0] << 8 | value[1]);
-	}
-
-	internal static void big_endian_two_bytes_component_set_value(big_endian_two_bytes_component* component, NativeStandard.ByteVector* sector, ushort value)
-	{
-		byte* place_of_value = place(component, sector);
-		place_of_value[0] = (byte)(value >> 8);
-		place_of_value[1] = (byte)value;
-	}
+	internal static ushort big_endian_two_bytes_component_get_value(big_endian_two_bytes_component* component, NativeStandard.ByteVector* sector) => get_big_endian(place(component, sector));
+	internal static void big_endian_two_bytes_component_set_value(big_endian_two_bytes_component* component, NativeStandard.ByteVector* sector, ushort value) => set_big_endian(place(component, sector), value);
 
 	/// <summary>
 	///  The settings of one analog button; an index past the buttons is refused.
