@@ -1842,7 +1842,7 @@ namespace garlanix.hidppio
 		/// The callback receives raw native pointers, so the delegate instance is kept in a field
 		/// to stop it being collected while native code may still call it.
 		/// </summary>
-		private unsafe delegate void EffectSyncEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.EffectSyncNotification2* notification);
+		private unsafe delegate void EffectSyncEventHandler(device* sender, NativeStandard.EffectSyncNotification* notification);
 
 		public enum LED_BIN_INDEX : byte
 		{
@@ -1914,7 +1914,7 @@ namespace garlanix.hidppio
 			EFFECT_SPECIFIC_INFO              = 0x01
 		}
 
-		private unsafe delegate void UserActivityEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.UserActivityNotification* notification);
+		private unsafe delegate void UserActivityEventHandler(device* sender, NativeStandard.UserActivityNotification* notification);
 		
 		public event Action<CentppFeature0600.EffectSyncEvent> OnEffectSyncBroadcast
 		{

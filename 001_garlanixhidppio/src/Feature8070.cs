@@ -875,6 +875,6 @@ namespace garlanix.hidppio
         /// Native callback signature for sync notifications; keep a reference to the delegate in
         /// m_on_sync_event so it is not collected while native code holds it.
         /// </summary>
-        private unsafe delegate void SyncEffectEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.SyncNotification* notification);
+        private unsafe delegate void SyncEffectEventHandler(device* sender, NativeStandard.SyncNotification* notification);
     }
 }

@@ -2242,8 +2242,8 @@ namespace garlanix.hidppio
 		/// Native callbacks receive raw pointers, so these delegates are unsafe and must not
 		/// outlive the memory the pointers refer to.
 		/// </summary>
-		private unsafe delegate void EffectSyncEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.EffectSyncNotification* notification);
-		private unsafe delegate void UserActivityEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.NativeRecord02* notification);
+		private unsafe delegate void EffectSyncEventHandler(device* sender, NativeStandard.EffectSyncNotification* notification);
+		private unsafe delegate void UserActivityEventHandler(device* sender, NativeStandard.UserActivityNotification* notification);
 		/// <summary>
 		/// These fields hold a managed reference to each delegate instance for as long as this
 		/// object is referenced.

@@ -166,17 +166,17 @@ internal partial class Module1
         TidyTreeRoot(self);
     }
 
-    internal unsafe static void DestroyTreeHead(NativeStandard.NativeRecord100* self)
+    internal unsafe static void DestroyTreeHead(NativeStandard.NativeTreeHead* self)
     {
         TidyTreeHead(self);
     }
 
-    internal unsafe static void DestroyTreeLeaf(NativeStandard.NativeRecord99* self)
+    internal unsafe static void DestroyTreeLeaf(NativeStandard.NativeTreeLeaf* self)
     {
         TidyTreeLeaf(self);
     }
 
-    internal unsafe static void DestroyTreeSentinel(NativeStandard.NativeRecord101* self)
+    internal unsafe static void DestroyTreeSentinel(NativeStandard.NativeTreeSentinel* self)
     {
         TidyTreeSentinel(self);
     }

@@ -14,7 +14,7 @@ using BaseDeviceType = HidppDeviceType;
 /// </summary>
 unsafe public class DeviceBase : Disposable
 {
-	delegate void ConnectionChangedEventHandler(NativeStandard.NativeRecord622* sender, [MarshalAs(UnmanagedType.U1)] bool is_connected);
+	delegate void ConnectionChangedEventHandler(device* sender, [MarshalAs(UnmanagedType.U1)] bool is_connected);
 
 	Action<DeviceBase, bool> iqd;
 

@@ -190,7 +190,7 @@ public sealed class HidppDeviceProvider : Disposable {
 	/// </summary>
 	private HidppDeviceProvider.DeviceEventHandler m_on_device_added;
 	private HidppDeviceProvider.DeviceEventHandler m_on_device_removed;
-	private unsafe delegate void DeviceEventHandler(NativeStandard.NativeRecord622* sender, NativeStandard.DeviceEventArgs* dev);
+	private unsafe delegate void DeviceEventHandler(device* sender, NativeStandard.DeviceEventArgs* dev);
 	private System.Collections.Generic.Dictionary<string, DeviceBase> m_devices;
 	private object m_devices_lock;
 }

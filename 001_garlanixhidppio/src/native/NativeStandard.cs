@@ -8,14 +8,6 @@ using System.Runtime.InteropServices;
 namespace NativeStandard
 {
 	/// <summary>
-	///  The device that raises a callback, handed to it as its sender (null from the device
-	///  watcher); opaque to managed code.
-	/// </summary>
-	public struct NativeRecord622
-	{
-	}
-
-	/// <summary>
 	///  A device interface that came or went.
 	/// </summary>
 	public unsafe struct DeviceEventArgs
@@ -27,7 +19,7 @@ namespace NativeStandard
 	///  Onboard profiles, event 0: a profile was activated.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	public struct NativeRecord10
+	public struct ProfileActivationNotification
 	{
 		public byte profile_number;
 	}
@@ -36,7 +28,7 @@ namespace NativeStandard
 	///  Onboard profiles, event 1: the active resolution changed.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	public struct NativeRecord07
+	public struct ActiveResolutionChangeNotification
 	{
 		public byte resolution_index;
 	}
@@ -53,7 +45,7 @@ namespace NativeStandard
 	}
 
 	/// <summary>
-	///  Color LED effects 0x8071, event 0: an effect synchronisation.
+	///  Color LED effects 0x8071 and LED effects 0x0600, event 0: an effect synchronisation.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
 	public struct EffectSyncNotification
@@ -63,26 +55,7 @@ namespace NativeStandard
 	}
 
 	/// <summary>
-	///  Color LED effects 0x8071, event 1: user activity.
-	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	public struct NativeRecord02
-	{
-		public byte activity_type;
-	}
-
-	/// <summary>
-	///  LED effects 0x0600, event 0: an effect synchronisation.
-	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 1)]
-	public struct EffectSyncNotification2
-	{
-		public byte rgb_cluster_index;
-		public byte effect_counter;
-	}
-
-	/// <summary>
-	///  LED effects 0x0600, event 1: user activity.
+	///  Color LED effects 0x8071 and LED effects 0x0600, event 1: user activity.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Pack = 1)]
 	public struct UserActivityNotification

@@ -178,11 +178,11 @@ internal static unsafe partial class NativeModule
 				break;
 			}
 			if (count >= PARAMETERS_OFFSET + 1)
-				dispatch(s, (NativeStandard.NativeRecord622*)sender, report, count);
+				dispatch(s, (device*)sender, report, count);
 		}
 	}
 
-	static void dispatch(device_state s, NativeStandard.NativeRecord622* sender, byte[] report, int count)
+	static void dispatch(device_state s, device* sender, byte[] report, int count)
 	{
 		byte feature_index = report[2];
 		byte function = report[3];
@@ -190,7 +190,7 @@ internal static unsafe partial class NativeModule
 		{
 			IntPtr callback = s.on_connection_changed;
 			if (callback != IntPtr.Zero)
-				((delegate* unmanaged<NativeStandard.NativeRecord622*, byte, void>)callback)(sender, (byte)((report[4] & LINK_LOST) == 0 ? 1 : 0));
+				((delegate* unmanaged<device*, byte, void>)callback)(sender, (byte)((report[4] & LINK_LOST) == 0 ? 1 : 0));
 			return;
 		}
 		if (feature_index == ERROR_FEATURE_INDEX)
@@ -206,7 +206,7 @@ internal static unsafe partial class NativeModule
 				s.callbacks.TryGetValue(feature_index << 8 | function >> 4, out callback);
 			if (callback != IntPtr.Zero)
 				fixed (byte* parameters = &report[PARAMETERS_OFFSET])
-					((delegate* unmanaged<NativeStandard.NativeRecord622*, void*, void>)callback)(sender, parameters);
+					((delegate* unmanaged<device*, void*, void>)callback)(sender, parameters);
 			return;
 		}
 		answer(s, feature_index << 8 | function, report, count);
@@ -307,13 +307,13 @@ internal static unsafe partial class NativeModule
 				if (args.device == null)
 					continue;
 				watcher.devices[hid.DevicePath] = (IntPtr)args.device;
-				((delegate* unmanaged<NativeStandard.NativeRecord622*, NativeStandard.DeviceEventArgs*, void>)watcher.on_added)(null, &args);
+				((delegate* unmanaged<device*, NativeStandard.DeviceEventArgs*, void>)watcher.on_added)(null, &args);
 			}
 			foreach (string path in watcher.devices.Keys.Where(path => !present.Contains(path)).ToList())
 			{
 				args.device = (device*)watcher.devices[path];
 				watcher.devices.Remove(path);
-				((delegate* unmanaged<NativeStandard.NativeRecord622*, NativeStandard.DeviceEventArgs*, void>)watcher.on_removed)(null, &args);
+				((delegate* unmanaged<device*, NativeStandard.DeviceEventArgs*, void>)watcher.on_removed)(null, &args);
 			}
 		}
 	}

@@ -534,7 +534,7 @@ namespace d
 /// valid only during the call, so a handler must copy what it needs into the returned managed
 /// value.
 /// </summary>
-internal unsafe delegate garlanix.hidppio.Feature8100.OnboardProfilesInfo OnboardProfilesInfoHandler(NativeStandard.NativeRecord09* native_profiles_info);
+internal unsafe delegate garlanix.hidppio.Feature8100.OnboardProfilesInfo OnboardProfilesInfoHandler(NativeStandard.NativeOnboardProfilesInfo* native_profiles_info);
 }
 namespace d
 {
@@ -542,7 +542,7 @@ namespace d
 /// This overload turns the same native profile-info record into text. Like the handler above it, it
 /// must not keep the pointer after returning.
 /// </summary>
-internal unsafe delegate System.String OnboardProfilesInfoToStringHandler(NativeStandard.NativeRecord09* native_profiles_info);
+internal unsafe delegate System.String OnboardProfilesInfoToStringHandler(NativeStandard.NativeOnboardProfilesInfo* native_profiles_info);
 }
 namespace d
 {
@@ -590,16 +590,16 @@ internal unsafe delegate garlanix.hidppio.Feature8070.ZoneInfo ZoneInfoHandler(g
 }
 namespace h
 {
-internal unsafe delegate garlanix.hidppio.Feature8081.DeviceInfo DeviceInfoHandler(NativeStandard.NativeRecord04* response);
+internal unsafe delegate garlanix.hidppio.Feature8081.DeviceInfo DeviceInfoHandler(NativeStandard.NativeDevice8081Info* response);
 }
 namespace h
 {
 /// <summary>
-/// Namespaces h, q and u each declare a ZonePresenceHandler over the same NativeRecord632 reply.
+/// Namespaces h, q and u each declare a ZonePresenceHandler over the same NativeZonePresence reply.
 /// They are separate delegate types that share one native layout, so a change to that record
 /// affects all three.
 /// </summary>
-internal unsafe delegate garlanix.hidppio.types.ZonePresence ZonePresenceHandler(NativeStandard.NativeRecord632* response);
+internal unsafe delegate garlanix.hidppio.types.ZonePresence ZonePresenceHandler(NativeStandard.NativeZonePresence* response);
 }
 namespace i
 {
@@ -667,7 +667,7 @@ internal unsafe delegate garlanix.hidppio.CentppFeature0620.RGBZoneInfo RGBZoneI
 }
 namespace q
 {
-internal unsafe delegate garlanix.hidppio.types.ZonePresence ZonePresenceHandler(NativeStandard.NativeRecord632* response);
+internal unsafe delegate garlanix.hidppio.types.ZonePresence ZonePresenceHandler(NativeStandard.NativeZonePresence* response);
 }
 namespace s
 {
@@ -679,7 +679,7 @@ internal unsafe delegate garlanix.hidppio.CentppFeature0635.DeviceInfo DeviceInf
 }
 namespace u
 {
-internal unsafe delegate garlanix.hidppio.types.ZonePresence ZonePresenceHandler(NativeStandard.NativeRecord632* response);
+internal unsafe delegate garlanix.hidppio.types.ZonePresence ZonePresenceHandler(NativeStandard.NativeZonePresence* response);
 }
 namespace v
 {
