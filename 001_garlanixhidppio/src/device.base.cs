@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using msclr;
-using BaseDeviceType = HidppDeviceType;
 
 /// <summary>
 ///  HID device base
@@ -16,7 +15,7 @@ unsafe public class DeviceBase : Disposable
 {
 	delegate void ConnectionChangedEventHandler(device* sender, [MarshalAs(UnmanagedType.U1)] bool is_connected);
 
-	Action<DeviceBase, bool> iqd;
+	Action<DeviceBase, bool> m_connection_changed;
 
 	/// <summary>
 	///  Notified whenever connection changes
@@ -28,26 +27,26 @@ unsafe public class DeviceBase : Disposable
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		add
 		{
-			iqd += value;
+			m_connection_changed += value;
 			GC.KeepAlive(this);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		remove
 		{
-			iqd -= value;
+			m_connection_changed -= value;
 			GC.KeepAlive(this);
 		}
 	}
 
-	protected void raise_ConnectionChanged(DeviceBase value0, [MarshalAs(UnmanagedType.U1)] bool value1)
+	protected void raise_ConnectionChanged(DeviceBase device, [MarshalAs(UnmanagedType.U1)] bool is_connected)
 	{
 		// Copy to a local first, so a concurrent remove between the null check and the call cannot
 		// leave a null delegate.
-		var handler = iqd;
+		var handler = m_connection_changed;
 		if (handler != null)
 		{
-			handler(value0, value1);
+			handler(device, is_connected);
 		}
 	}
 
@@ -96,7 +95,7 @@ unsafe public class DeviceBase : Disposable
 	/// <summary>
 	///  Device type
 	/// </summary>
-	public virtual BaseDeviceType DeviceType => BaseDeviceType.UNKNOWN;
+	public virtual HidppDeviceType DeviceType => HidppDeviceType.UNKNOWN;
 	/// <summary>
 	///  Native device
 	/// </summary>

@@ -13,22 +13,21 @@ public class Disposable : System.IDisposable {
 			// Cancelling before disposing lets every token handed out by Token observe
 			// cancellation; disposing first would leave waiters without the signal.
 			m_cts.Cancel();
-			var v1 = m_cts;
-			if (v1 != null) {
-				v1.Dispose();
+			if (m_cts != null) {
+				m_cts.Dispose();
 				m_cts = null;
 			}
 		}
 		System.GC.KeepAlive(this);
 	}
 	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+	protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
 		// True also suppresses finalization. False runs DoDispose(false), which does nothing in
 		// this base class. A repeated dispose finds the source released and does nothing.
 		if (m_cts == null) {
 			return;
 		}
-		if (A_0) {
+		if (disposing) {
 			DisposeManaged();
 		} else {
 			DisposeUnmanaged();
@@ -36,11 +35,11 @@ public class Disposable : System.IDisposable {
 	}
 	protected System.Threading.CancellationToken Token {
 		get {
-			var v2 = m_cts.Token;
+			var token = m_cts.Token;
 			// Keeps this instance reachable until the token has been read, so a finalizer cannot
 			// run mid-call.
 			System.GC.KeepAlive(this);
-			return v2;
+			return token;
 		}
 	}
 	public void Dispose() {
@@ -156,12 +155,12 @@ public sealed class HidppDeviceProvider : Disposable {
 		}
 	}
 	[System.Runtime.CompilerServices.SpecialName]
-	protected void raise_DeviceAdded(DeviceBase value0) {
+	protected void raise_DeviceAdded(DeviceBase device) {
 		// The handler list is copied to a local so a concurrent remove between the null check and
 		// the call cannot make the invoked delegate null.
-		System.Action<DeviceBase> v0 = m_device_added;
-		if (v0 != null) {
-			v0.Invoke(value0);
+		System.Action<DeviceBase> handler = m_device_added;
+		if (handler != null) {
+			handler.Invoke(device);
 		}
 	}
 	private System.Action<DeviceBase> m_device_added;
@@ -178,10 +177,10 @@ public sealed class HidppDeviceProvider : Disposable {
 		}
 	}
 	[System.Runtime.CompilerServices.SpecialName]
-	protected void raise_DeviceRemoved(DeviceBase value0) {
-		System.Action<DeviceBase> v0 = m_device_removed;
-		if (v0 != null) {
-			v0.Invoke(value0);
+	protected void raise_DeviceRemoved(DeviceBase device) {
+		System.Action<DeviceBase> handler = m_device_removed;
+		if (handler != null) {
+			handler.Invoke(device);
 		}
 	}
 	private System.Action<DeviceBase> m_device_removed;
