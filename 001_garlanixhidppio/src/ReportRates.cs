@@ -27,66 +27,66 @@ namespace garlanix.hidppio
 		/// <param name="report_rate">The report rate that we want to check.</param>
 		/// <returns>True if the report rate is supported, false if not</returns>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public bool hasReportRate(garlanix.hidppio.ReportRateExtended report_rate) {
+		public bool hasReportRate(ReportRateExtended report_rate) {
 			// Maps each rate to its bit: 8 ms is 1, 4 ms is 2, doubling up to 125 us at 64.
 			// INVALID and unknown values map to 0, so they always test as unsupported.
-			byte _report_rate_bit = 0;
+			byte report_rate_bit = 0;
 			switch (report_rate) {
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_INVALID:
-					_report_rate_bit = 0;
+				case ReportRateExtended.REPORT_RATE_EXT_INVALID:
+					report_rate_bit = 0;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_8_MS:
-					_report_rate_bit = 1;
+				case ReportRateExtended.REPORT_RATE_EXT_8_MS:
+					report_rate_bit = 1;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_4_MS:
-					_report_rate_bit = 2;
+				case ReportRateExtended.REPORT_RATE_EXT_4_MS:
+					report_rate_bit = 2;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_2_MS:
-					_report_rate_bit = 4;
+				case ReportRateExtended.REPORT_RATE_EXT_2_MS:
+					report_rate_bit = 4;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_1_MS:
-					_report_rate_bit = 8;
+				case ReportRateExtended.REPORT_RATE_EXT_1_MS:
+					report_rate_bit = 8;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_500_US:
-					_report_rate_bit = 16;
+				case ReportRateExtended.REPORT_RATE_EXT_500_US:
+					report_rate_bit = 16;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_250_US:
-					_report_rate_bit = 32;
+				case ReportRateExtended.REPORT_RATE_EXT_250_US:
+					report_rate_bit = 32;
 					break;
-				case garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_125_US:
-					_report_rate_bit = 64;
+				case ReportRateExtended.REPORT_RATE_EXT_125_US:
+					report_rate_bit = 64;
 					break;
 				default:
-					_report_rate_bit = 0;
+					report_rate_bit = 0;
 					break;
 			}
 		
 
 			// Example: a mask of 0x0F supports 8, 4, 2 and 1 ms but not 500 us.
-			return (m_report_rates & _report_rate_bit) != 0 ? (byte)1 != 0 : (byte)0 != 0;
+			return (m_report_rates & report_rate_bit) != 0;
 		}
 		
 		/// <summary>
 		/// Return the maximum report rate that is supported.
 		/// </summary>
 		/// <returns>The maximum report rate reported as a ReportRateExtended enum.</returns>
-		public garlanix.hidppio.ReportRateExtended getMaxReportRate()
+		public ReportRateExtended getMaxReportRate()
 		{
-            var _max_report_rate = garlanix.hidppio.ReportRateExtended.REPORT_RATE_EXT_INVALID;
+            var max_report_rate = ReportRateExtended.REPORT_RATE_EXT_INVALID;
 
             // Walks the enum in value order, from 8 ms upward, and stops at the first unsupported
             // rate, so a gap hides any faster rate above it. INVALID (0xFF) comes last and maps to
             // bit 0, so the walk ends there at the latest; with 8 ms unsupported the result stays
             // INVALID.
-            foreach (garlanix.hidppio.ReportRateExtended _rate_value_var in System.Enum.GetValues(typeof(garlanix.hidppio.ReportRateExtended)))
+            foreach (ReportRateExtended rate in System.Enum.GetValues(typeof(ReportRateExtended)))
             {
-                if (!hasReportRate(_rate_value_var))
+                if (!hasReportRate(rate))
                     break;
 
-                _max_report_rate = _rate_value_var;
+                max_report_rate = rate;
             }
 
-            return _max_report_rate;
+            return max_report_rate;
         }
 		
 		/// <summary>
@@ -95,9 +95,9 @@ namespace garlanix.hidppio
 		/// <param name="report_rate">The report rate to check.</param>
 		/// <returns>True if the report rate is the max supported or false if not.</returns>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public bool isMaxReportRate(garlanix.hidppio.ReportRateExtended report_rate)
+		public bool isMaxReportRate(ReportRateExtended report_rate)
 		{
-            return (getMaxReportRate() == report_rate ? (byte)1 : (byte)0) != 0;
+            return getMaxReportRate() == report_rate;
 		}
 		
 		/// <summary>
@@ -108,7 +108,7 @@ namespace garlanix.hidppio
 		public bool isValid()
 		{
 			// A zero mask means no rate is supported.
-			return (byte)((m_report_rates == 0) ? 0 : 1) != 0;
+			return m_report_rates != 0;
 		}
 	}
 }

@@ -117,12 +117,8 @@ namespace garlanix.hidppio
 		/// </summary>
 		public virtual UShortBuffer Clone ()
 		{
-			ushort[] destinationArray;
-			int length;
-			var src = m_internal_array;
-			length = src.Length;
-			destinationArray = new ushort[length];
-			Array.Copy(src, 0, destinationArray, 0, length);
+			var destinationArray = new ushort[m_internal_array.Length];
+			Array.Copy(m_internal_array, 0, destinationArray, 0, destinationArray.Length);
 			return new UShortBuffer (destinationArray);
 		}
 		public virtual ushort[] ToArray ()
