@@ -1,16 +1,15 @@
 namespace garlanix.hidppio
 {
-    public class Feature8061Base : garlanix.hidppio.Feature
+    public class Feature8061Base : Feature
     {
         private unsafe hidpp_v2_feature* m_feat;
 
         /// <summary>
-        /// 32865 is 0x8061; the value is public and mutable, so assigning it changes the id for
-        /// every user.
+        /// The value is public and mutable, so assigning it changes the id for every user.
         /// </summary>
-        public static int FeatureId = 32865;
+        public static int FeatureId = 0x8061;
 
-        public Feature8061Base(garlanix.hidppio.DeviceBase device) : base(device, new FeatureDescr(device, FeatureId))
+        public Feature8061Base(DeviceBase device) : base(device, new FeatureDescr(device, FeatureId))
         {
         }
 
@@ -20,9 +19,9 @@ namespace garlanix.hidppio
         }
     }
 
-    public sealed class Feature8061 : garlanix.hidppio.Feature8061Base
+    public sealed class Feature8061 : Feature8061Base
     {
-        public Feature8061(garlanix.hidppio.DeviceBase device) : base(device)
+        public Feature8061(DeviceBase device) : base(device)
         {
         }
 

@@ -1,18 +1,19 @@
 using System;
+using System.Drawing;
 using System.Runtime.CompilerServices;
 
 namespace garlanix.hidppio
 {
-    public class Feature8070Base : garlanix.hidppio.Feature
+    public class Feature8070Base : Feature
     {
         private unsafe hidpp_v2_feature* m_feat;
 
         /// <summary>
-        /// 32880 is 0x8070; static and writable like the other feature ids.
+        /// Static and writable like the other feature ids.
         /// </summary>
-        public static int FeatureId = 32880;
+        public static int FeatureId = 0x8070;
 
-        public Feature8070Base(garlanix.hidppio.DeviceBase device) : base(device, new FeatureDescr(device, FeatureId))
+        public Feature8070Base(DeviceBase device) : base(device, new FeatureDescr(device, FeatureId))
         {
         }
 
@@ -22,50 +23,50 @@ namespace garlanix.hidppio
         }
     }
 
-    public sealed class Feature8070 : garlanix.hidppio.Feature8070Base
+    public sealed class Feature8070 : Feature8070Base
     {
-        private System.Action<garlanix.hidppio.Feature8070.SyncEffectEvent> m_on_sync_effect_broadcast;
+        private Action<SyncEffectEvent> m_on_sync_effect_broadcast;
 
-        private garlanix.hidppio.Feature8070.SyncEffectEventHandler m_on_sync_event;
+        private SyncEffectEventHandler m_on_sync_event;
 
-        public unsafe Feature8070(garlanix.hidppio.DeviceBase device) : base(device)
+        public unsafe Feature8070(DeviceBase device) : base(device)
         {
-            m_on_sync_event = (sender, notification) => raise_OnSyncEffectBroadcast(new garlanix.hidppio.Feature8070.SyncEffectEvent
+            m_on_sync_event = (sender, notification) => raise_OnSyncEffectBroadcast(new SyncEffectEvent
             {
-                zone_control = (garlanix.hidppio.Feature8070.SyncEffectEvent.ZONE_CONTROL)notification->zone_control,
+                zone_control = (SyncEffectEvent.ZONE_CONTROL)notification->zone_control,
                 zone_index = notification->zone_index,
                 effect_counter = notification->effect_counter
             });
             Subscribe(0, m_on_sync_event);
         }
 
-        public event System.Action<garlanix.hidppio.Feature8070.SyncEffectEvent> OnSyncEffectBroadcast
+        public event Action<SyncEffectEvent> OnSyncEffectBroadcast
         {
             // Synchronized locks on this instance, so add and remove cannot interleave and lose a
             // subscriber.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                m_on_sync_effect_broadcast = (System.Action<garlanix.hidppio.Feature8070.SyncEffectEvent>)System.Delegate.Combine(m_on_sync_effect_broadcast, value);
+                m_on_sync_effect_broadcast = (Action<SyncEffectEvent>)Delegate.Combine(m_on_sync_effect_broadcast, value);
                 GC.KeepAlive(this);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                m_on_sync_effect_broadcast = (System.Action<garlanix.hidppio.Feature8070.SyncEffectEvent>)System.Delegate.Remove(m_on_sync_effect_broadcast, value);
+                m_on_sync_effect_broadcast = (Action<SyncEffectEvent>)Delegate.Remove(m_on_sync_effect_broadcast, value);
                 GC.KeepAlive(this);
             }
         }
 
         [SpecialName]
-        protected void raise_OnSyncEffectBroadcast(garlanix.hidppio.Feature8070.SyncEffectEvent value0)
+        protected void raise_OnSyncEffectBroadcast(SyncEffectEvent sync_event)
         {
             // Copies the delegate first so a concurrent remove between the null check and Invoke
             // cannot cause a null call.
-            var _event = m_on_sync_effect_broadcast;
-            if (!(_event is null))
+            var handler = m_on_sync_effect_broadcast;
+            if (handler != null)
             {
-                _event.Invoke(value0);
+                handler.Invoke(sync_event);
             }
         }
 
@@ -76,7 +77,7 @@ namespace garlanix.hidppio
             public int ext_capabilities;
             public ByteBuffer res_block_1;
 
-            public Info() : base()
+            public Info()
             {
                 zone_count = 0;
                 nv_capabilities = 0;
@@ -98,33 +99,33 @@ namespace garlanix.hidppio
         public class ZoneInfo
         {
             public int zone_index;
-            public garlanix.hidppio.Feature8070.LOCATION_EFFECT location_effect;
+            public LOCATION_EFFECT location_effect;
             public int effects_number;
-            public garlanix.hidppio.Feature8070.PERSISTENCY_CAPABILITIES persistency_capabilities;
+            public PERSISTENCY_CAPABILITIES persistency_capabilities;
             public ByteBuffer res_block_1;
 
-            public ZoneInfo() : base()
+            public ZoneInfo()
             {
                 zone_index = 0;
-                location_effect = garlanix.hidppio.Feature8070.LOCATION_EFFECT.INVALID;
+                location_effect = LOCATION_EFFECT.INVALID;
                 effects_number = 0;
-                persistency_capabilities = garlanix.hidppio.Feature8070.PERSISTENCY_CAPABILITIES.NOT_SUPPORTED;
+                persistency_capabilities = PERSISTENCY_CAPABILITIES.NOT_SUPPORTED;
             }
         }
         public class ZoneEffectInfo
         {
             public int zone_index;
             public int zone_effect_index;
-            public garlanix.hidppio.Feature8070.EFFECT_ID effect_id;
+            public EFFECT_ID effect_id;
             public int effect_capabilities;
             public int effect_period;
             public ByteBuffer res_block_1;
 
-            public ZoneEffectInfo() : base()
+            public ZoneEffectInfo()
             {
                 zone_index = 0;
                 zone_effect_index = 0;
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.DISABLED;
+                effect_id = EFFECT_ID.DISABLED;
                 effect_capabilities = 0;
                 effect_period = 0;
             }
@@ -135,20 +136,20 @@ namespace garlanix.hidppio
         /// </summary>
         public class EffectData
         {
-            public garlanix.hidppio.Feature8070.EFFECT_ID effect_id;
+            public EFFECT_ID effect_id;
             public ByteBuffer data;
 
-            public EffectData(garlanix.hidppio.Feature8070.EffectData copySource) : base()
+            public EffectData(EffectData copySource)
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.DISABLED;
+                effect_id = EFFECT_ID.DISABLED;
                 // set_data overwrites effect_id with the source id, so the DISABLED above only
                 // lasts if the copy fails.
                 set_data(copySource);
             }
 
-            public EffectData() : base()
+            public EffectData()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.DISABLED;
+                effect_id = EFFECT_ID.DISABLED;
                 // Ten bytes; the highest offset any subclass uses is 9.
                 data = new ByteBuffer(10);
             }
@@ -158,48 +159,46 @@ namespace garlanix.hidppio
                 return data;
             }
 
-            internal void set_data(garlanix.hidppio.Feature8070.EffectData effect_data)
+            internal void set_data(EffectData effect_data)
             {
                 effect_id = effect_data.effect_id;
-                ByteBuffer data = effect_data.data;
                 // Clone so the new object does not share bytes with the source; a null source or
                 // source data throws here.
-                this.data = data.Clone();
+                data = effect_data.data.Clone();
                 GC.KeepAlive(this);
             }
 
-            internal void set_effect_id(garlanix.hidppio.Feature8070.EFFECT_ID _effect_id)
+            internal void set_effect_id(EFFECT_ID _effect_id)
             {
                 effect_id = _effect_id;
             }
         }
 
-        public class EffectDataFixed : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataFixed : EffectData
         {
-            public System.ValueType color
+            public ValueType color
             {
                 get
                 {
                     // Colour from bytes 0 to 2 as red, green, blue; read-only, so it can only be
                     // set through the raw data.
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[0], data[1], data[2]);
+                    ValueType result = Color.FromArgb(data[0], data[1], data[2]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
-            public garlanix.hidppio.Feature8070.EffectDataFixed.COLOR_ANIMATION color_animation
+            public EffectDataFixed.COLOR_ANIMATION color_animation
             {
                 get
                 {
-                    var _retval = (garlanix.hidppio.Feature8070.EffectDataFixed.COLOR_ANIMATION)data[3];
+                    var result = (EffectDataFixed.COLOR_ANIMATION)data[3];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
-                    byte _value_8_bit = (byte)value;
-                    data[3] = (byte)_value_8_bit;
+                    data[3] = (byte)value;
                     GC.KeepAlive(this);
                 }
             }
@@ -207,16 +206,16 @@ namespace garlanix.hidppio
             /// <summary>
             /// Copies the source data then forces effect_id to FIXED, whatever the source id was.
             /// </summary>
-            public EffectDataFixed(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataFixed(EffectData data)
             {
                 set_data(data);
                 // Set after set_data because set_data overwrites effect_id.
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.FIXED;
+                effect_id = EFFECT_ID.FIXED;
             }
 
-            public EffectDataFixed() : base()
+            public EffectDataFixed()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.FIXED;
+                effect_id = EFFECT_ID.FIXED;
             }
 
             public enum COLOR_ANIMATION : byte
@@ -227,15 +226,15 @@ namespace garlanix.hidppio
             }
         }
 
-        public class EffectDataPulsingBreathing : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataPulsingBreathing : EffectData
         {
-            public System.ValueType color
+            public ValueType color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[0], data[1], data[2]);
+                    ValueType result = Color.FromArgb(data[0], data[1], data[2]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
@@ -243,9 +242,9 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[3];
+                    int result = data[3];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -254,19 +253,19 @@ namespace garlanix.hidppio
                 }
             }
 
-            public EffectDataPulsingBreathing(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataPulsingBreathing(EffectData data)
             {
                 set_data(data);
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.PULSING_BREATHING;
+                effect_id = EFFECT_ID.PULSING_BREATHING;
             }
 
-            public EffectDataPulsingBreathing() : base()
+            public EffectDataPulsingBreathing()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.PULSING_BREATHING;
+                effect_id = EFFECT_ID.PULSING_BREATHING;
             }
         }
 
-        public class EffectDataCycling : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataCycling : EffectData
         {
             public int period
             {
@@ -274,9 +273,9 @@ namespace garlanix.hidppio
                 {
                     // Big-endian 16-bit value in bytes 5 and 6. Example: data[5]=0x03,
                     // data[6]=0xE8 gives 1000.
-                    var _retval = (int)(((int)data[5] << 8) | data[6]);
+                    int result = (data[5] << 8) | data[6];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -292,15 +291,15 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[6];
+                    int result = data[6];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
                     // Clears byte 5 so speed and the high byte of period never mix; speed is
                     // limited to 0 to 255.
-                    data[5] = (byte)0;
+                    data[5] = 0;
                     data[6] = (byte)value;
                     GC.KeepAlive(this);
                 }
@@ -310,9 +309,9 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[7];
+                    int result = data[7];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -321,38 +320,38 @@ namespace garlanix.hidppio
                 }
             }
 
-            public EffectDataCycling(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataCycling(EffectData data)
             {
                 set_data(data);
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.CYCLING;
+                effect_id = EFFECT_ID.CYCLING;
             }
 
-            public EffectDataCycling() : base()
+            public EffectDataCycling()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.CYCLING;
+                effect_id = EFFECT_ID.CYCLING;
             }
         }
 
-        public class EffectDataColorWave : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataColorWave : EffectData
         {
-            public System.ValueType start_color
+            public ValueType start_color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[0], data[1], data[2]);
+                    ValueType result = Color.FromArgb(data[0], data[1], data[2]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
-            public System.ValueType stop_color
+            public ValueType stop_color
             {
                 get
                 {
                     // Stop colour uses bytes 3 to 5, so byte 5 belongs to both colours here.
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[3], data[4], data[5]);
+                    ValueType result = Color.FromArgb(data[3], data[4], data[5]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
@@ -362,9 +361,9 @@ namespace garlanix.hidppio
                 {
                     // High byte in data[9], low byte in data[6], not adjacent. Example:
                     // data[9]=0x01, data[6]=0x2C gives 300.
-                    var _retval = (int)(((int)data[9] << 8) | data[6]);
+                    int result = (data[9] << 8) | data[6];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -378,14 +377,14 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[6];
+                    int result = data[6];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
                     // Zeroes the period high byte; byte 6 is shared with period.
-                    data[9] = (byte)0;
+                    data[9] = 0;
                     data[6] = (byte)value;
                     GC.KeepAlive(this);
                 }
@@ -395,9 +394,9 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[8];
+                    int result = data[8];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -406,33 +405,32 @@ namespace garlanix.hidppio
                 }
             }
 
-            public garlanix.hidppio.Feature8070.EffectDataColorWave.ANIMATION animation
+            public EffectDataColorWave.ANIMATION animation
             {
                 get
                 {
                     // Cast without a range check; a byte above 8 yields an unnamed ANIMATION
                     // value.
-                    var _retval = (garlanix.hidppio.Feature8070.EffectDataColorWave.ANIMATION)data[7];
+                    var result = (EffectDataColorWave.ANIMATION)data[7];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
-                    byte _value_8_bit = (byte)value;
-                    data[7] = (byte)_value_8_bit;
+                    data[7] = (byte)value;
                     GC.KeepAlive(this);
                 }
             }
 
-            public EffectDataColorWave(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataColorWave(EffectData data)
             {
                 set_data(data);
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.COLOR_WAVE;
+                effect_id = EFFECT_ID.COLOR_WAVE;
             }
 
-            public EffectDataColorWave() : base()
+            public EffectDataColorWave()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.COLOR_WAVE;
+                effect_id = EFFECT_ID.COLOR_WAVE;
             }
 
             public enum ANIMATION : byte
@@ -449,59 +447,59 @@ namespace garlanix.hidppio
             }
         }
 
-        public class EffectDataStarlight : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataStarlight : EffectData
         {
-            public System.ValueType sky_color
+            public ValueType sky_color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[0], data[1], data[2]);
+                    ValueType result = Color.FromArgb(data[0], data[1], data[2]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
-            public System.ValueType star_Color
+            public ValueType star_Color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[3], data[4], data[5]);
+                    ValueType result = Color.FromArgb(data[3], data[4], data[5]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
-            public EffectDataStarlight(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataStarlight(EffectData data)
             {
                 set_data(data);
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.STARLIGHT;
+                effect_id = EFFECT_ID.STARLIGHT;
             }
 
-            public EffectDataStarlight() : base()
+            public EffectDataStarlight()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.STARLIGHT;
+                effect_id = EFFECT_ID.STARLIGHT;
             }
         }
 
-        public class EffectDataLightOnPress : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataLightOnPress : EffectData
         {
-            public System.ValueType press_color
+            public ValueType press_color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[0], data[1], data[2]);
+                    ValueType result = Color.FromArgb(data[0], data[1], data[2]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
-            public System.ValueType release_Color
+            public ValueType release_Color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[3], data[4], data[5]);
+                    ValueType result = Color.FromArgb(data[3], data[4], data[5]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
@@ -510,9 +508,9 @@ namespace garlanix.hidppio
                 get
                 {
                     // Big-endian 16-bit delay in bytes 6 and 7; e.g. 0x01, 0xF4 gives 500.
-                    var _retval = (int)(((int)data[6] << 8) | data[7]);
+                    int result = (data[6] << 8) | data[7];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -522,27 +520,27 @@ namespace garlanix.hidppio
                 }
             }
 
-            public EffectDataLightOnPress(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataLightOnPress(EffectData data)
             {
                 set_data(data);
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.LIGHT_ON_PRESS;
+                effect_id = EFFECT_ID.LIGHT_ON_PRESS;
             }
 
-            public EffectDataLightOnPress() : base()
+            public EffectDataLightOnPress()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.LIGHT_ON_PRESS;
+                effect_id = EFFECT_ID.LIGHT_ON_PRESS;
             }
         }
 
-        public class EffectDataPulsingBreathingWaveform : garlanix.hidppio.Feature8070.EffectData
+        public class EffectDataPulsingBreathingWaveform : EffectData
         {
-            public System.ValueType color
+            public ValueType color
             {
                 get
                 {
-                    var _retval = (System.ValueType)System.Drawing.Color.FromArgb(data[0], data[1], data[2]);
+                    ValueType result = Color.FromArgb(data[0], data[1], data[2]);
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
             }
 
@@ -551,9 +549,9 @@ namespace garlanix.hidppio
                 get
                 {
                     // Big-endian period in bytes 3 and 4, shared with speed in byte 4.
-                    var _retval = (int)(((int)data[3] << 8) | data[4]);
+                    int result = (data[3] << 8) | data[4];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -567,31 +565,30 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[4];
+                    int result = data[4];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
                     // Clears byte 3 so the speed value reads back as the whole period.
-                    data[3] = (byte)0;
+                    data[3] = 0;
                     data[4] = (byte)value;
                     GC.KeepAlive(this);
                 }
             }
 
-            public garlanix.hidppio.Feature8070.EffectDataPulsingBreathingWaveform.ANIMATION animation
+            public EffectDataPulsingBreathingWaveform.ANIMATION animation
             {
                 get
                 {
-                    var _retval = (garlanix.hidppio.Feature8070.EffectDataPulsingBreathingWaveform.ANIMATION)data[5];
+                    var result = (EffectDataPulsingBreathingWaveform.ANIMATION)data[5];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
-                    byte _value_8_bit = (byte)value;
-                    data[5] = (byte)_value_8_bit;
+                    data[5] = (byte)value;
                     GC.KeepAlive(this);
                 }
             }
@@ -600,9 +597,9 @@ namespace garlanix.hidppio
             {
                 get
                 {
-                    var _retval = (int)data[6];
+                    int result = data[6];
                     GC.KeepAlive(this);
-                    return _retval;
+                    return result;
                 }
                 set
                 {
@@ -611,15 +608,15 @@ namespace garlanix.hidppio
                 }
             }
 
-            public EffectDataPulsingBreathingWaveform(garlanix.hidppio.Feature8070.EffectData data) : base()
+            public EffectDataPulsingBreathingWaveform(EffectData data)
             {
                 set_data(data);
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.PULSING_BREATHING_WAVEFORM;
+                effect_id = EFFECT_ID.PULSING_BREATHING_WAVEFORM;
             }
 
-            public EffectDataPulsingBreathingWaveform() : base()
+            public EffectDataPulsingBreathingWaveform()
             {
-                effect_id = garlanix.hidppio.Feature8070.EFFECT_ID.PULSING_BREATHING_WAVEFORM;
+                effect_id = EFFECT_ID.PULSING_BREATHING_WAVEFORM;
             }
 
             public enum ANIMATION : byte
@@ -636,17 +633,17 @@ namespace garlanix.hidppio
 
         public class NVConfig
         {
-            public garlanix.hidppio.Feature8070.NV_CAPABILITIES nv_capability;
-            public garlanix.hidppio.Feature8070.CAPABILITY_STATE capability_state;
+            public NV_CAPABILITIES nv_capability;
+            public CAPABILITY_STATE capability_state;
             public byte param_1;
             public byte param_2;
             public ByteBuffer res_block_1;
 
-            public NVConfig() : base()
+            public NVConfig()
             {
                 // nv_capability has no explicit default, so it starts at 0, a value
                 // NV_CAPABILITIES does not name.
-                capability_state = garlanix.hidppio.Feature8070.CAPABILITY_STATE.NO_CHANGE;
+                capability_state = CAPABILITY_STATE.NO_CHANGE;
                 param_1 = 0;
                 param_2 = 0;
             }
@@ -655,14 +652,14 @@ namespace garlanix.hidppio
         public class LEDBinning
         {
             public byte zone_index;
-            public garlanix.hidppio.Feature8070.LED_BIN_INDEX led_bin_index;
+            public LED_BIN_INDEX led_bin_index;
             public ushort red;
             public ushort green;
             public ushort blue;
             public ushort white;
             public ByteBuffer res_block_1;
 
-            public LEDBinning() : base()
+            public LEDBinning()
             {
                 zone_index = 0;
                 red = 0;
@@ -675,13 +672,13 @@ namespace garlanix.hidppio
         public class EffectSettings
         {
             public byte zone_index;
-            public System.ValueType color;
+            public ValueType color;
             public ushort period;
             public byte brightness;
             public byte param;
             public ByteBuffer res_block_1;
 
-            public EffectSettings() : base()
+            public EffectSettings()
             {
                 zone_index = 0;
                 period = 0;
@@ -692,14 +689,14 @@ namespace garlanix.hidppio
 
         public class SWControl
         {
-            public garlanix.hidppio.Feature8070.SWControl.SW_CONTROL sw_control_flag;
-            public garlanix.hidppio.Feature8070.SWControl.SYNC_EVENTS sync_events;
+            public SWControl.SW_CONTROL sw_control_flag;
+            public SWControl.SYNC_EVENTS sync_events;
             public ByteBuffer res_block_1;
 
-            public SWControl() : base()
+            public SWControl()
             {
-                sw_control_flag = garlanix.hidppio.Feature8070.SWControl.SW_CONTROL.FW;
-                sync_events = garlanix.hidppio.Feature8070.SWControl.SYNC_EVENTS.DISABLED;
+                sw_control_flag = SWControl.SW_CONTROL.FW;
+                sync_events = SWControl.SYNC_EVENTS.DISABLED;
             }
 
             public enum SW_CONTROL : byte
@@ -717,13 +714,13 @@ namespace garlanix.hidppio
 
         public class SyncEffectEvent
         {
-            public garlanix.hidppio.Feature8070.SyncEffectEvent.ZONE_CONTROL zone_control;
+            public SyncEffectEvent.ZONE_CONTROL zone_control;
             public int zone_index;
             public int effect_counter;
 
-            public SyncEffectEvent() : base()
+            public SyncEffectEvent()
             {
-                zone_control = garlanix.hidppio.Feature8070.SyncEffectEvent.ZONE_CONTROL.SINGLE;
+                zone_control = SyncEffectEvent.ZONE_CONTROL.SINGLE;
                 zone_index = 0;
                 effect_counter = 0;
             }
