@@ -209,8 +209,7 @@ namespace garlanix.hidppio
 			internal void set_data(CentppFeature0600.EffectData effect_data)
 			{
 				effect_id = effect_data.effect_id;
-				ByteBuffer temp_vec = effect_data.data;
-				this.data = temp_vec.Clone();
+				this.data = effect_data.data.Clone();
 				GC.KeepAlive(this);
 			}
 
@@ -248,8 +247,8 @@ namespace garlanix.hidppio
 					// The colour is taken as RGB from bytes 0 to 2, and Color.FromArgb with three
 					// arguments always gives alpha 255. There is no setter, so the colour bytes
 					// can only change through data directly or through set_data.
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -299,8 +298,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -310,7 +309,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)this.data[3];
+					int ret_val = this.data[3];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -345,7 +344,7 @@ namespace garlanix.hidppio
 					// The period is a 16-bit big-endian value in bytes 5 and 6. For example, 0x01
 					// at data[5] and 0xF4 at data[6] give 500. Values above 65535 lose their upper
 					// bits when set.
-					int ret_val = (int)(((int)this.data[5] << 8) | (int)this.data[6]);
+					int ret_val = (this.data[5] << 8) | this.data[6];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -425,8 +424,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -438,8 +437,8 @@ namespace garlanix.hidppio
 				{
 					// The stop colour takes bytes 3 to 5. Byte 5 holds its blue channel, and other
 					// subclasses reuse that slot for other parameters.
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -453,7 +452,7 @@ namespace garlanix.hidppio
 					// high byte is at index 9 and the low byte at index 6. Index 6 is also the
 					// speed byte. For example, 1000 (0x03E8) is stored as data[9]=0x03 and
 					// data[6]=0xE8.
-					int ret_val = (int)(((int)this.data[9] << 8) | (int)this.data[6]);
+					int ret_val = (this.data[9] << 8) | this.data[6];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -535,8 +534,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -546,8 +545,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -572,8 +571,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -583,8 +582,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -594,7 +593,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -636,8 +635,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -647,7 +646,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[3] << 8) | (int)this.data[4]);
+					int ret_val = (this.data[3] << 8) | this.data[4];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -729,8 +728,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -757,7 +756,7 @@ namespace garlanix.hidppio
 				{
 					// In this layout the period uses bytes 4 and 5, big-endian, between the
 					// overlap byte and the background colour.
-					int ret_val = (int)(((int)this.data[4] << 8) | (int)this.data[5]);
+					int ret_val = (this.data[4] << 8) | this.data[5];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -775,8 +774,8 @@ namespace garlanix.hidppio
 				{
 					// The background colour takes bytes 6 to 8, so brightness at index 9 is the
 					// last byte of the buffer.
-					ValueType ret_val = Color.FromArgb((int)this.data[6], (int)this.data[7],
-					                               (int)this.data[8]);
+					ValueType ret_val = Color.FromArgb(this.data[6], this.data[7],
+					                               this.data[8]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -816,7 +815,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -862,7 +861,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[5] << 8) | (int)this.data[6]);
+					int ret_val = (this.data[5] << 8) | this.data[6];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -908,7 +907,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[5] << 8) | (int)this.data[6]);
+					int ret_val = (this.data[5] << 8) | this.data[6];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -954,8 +953,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -965,8 +964,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -976,7 +975,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1022,8 +1021,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1033,8 +1032,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1044,7 +1043,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1139,7 +1138,7 @@ namespace garlanix.hidppio
 				{
 					// The period is big-endian in bytes 6 and 7. For example, 0x0B, 0xB8 gives
 					// 3000.
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1185,7 +1184,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1259,7 +1258,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1322,8 +1321,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1367,7 +1366,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1398,8 +1397,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1409,8 +1408,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1420,7 +1419,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1466,8 +1465,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[0], (int)this.data[1],
-					                               (int)this.data[2]);
+					ValueType ret_val = Color.FromArgb(this.data[0], this.data[1],
+					                               this.data[2]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1477,8 +1476,8 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					ValueType ret_val = Color.FromArgb((int)this.data[3], (int)this.data[4],
-					                               (int)this.data[5]);
+					ValueType ret_val = Color.FromArgb(this.data[3], this.data[4],
+					                               this.data[5]);
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1488,7 +1487,7 @@ namespace garlanix.hidppio
 			{
 				get
 				{
-					int ret_val = (int)(((int)this.data[6] << 8) | (int)this.data[7]);
+					int ret_val = (this.data[6] << 8) | this.data[7];
 					GC.KeepAlive(this);
 					return(ret_val);
 				}
@@ -1945,11 +1944,11 @@ namespace garlanix.hidppio
 		{
 			// The delegate is copied to a local before the null test. A concurrent remove then
 			// cannot set the field to null between the test and the call.
-			Action<CentppFeature0600.EffectSyncEvent> ev1_tmp = this.m_on_effect_sync_broadcast;
+			Action<CentppFeature0600.EffectSyncEvent> handler = this.m_on_effect_sync_broadcast;
 			
-			if (ev1_tmp != null)
+			if (handler != null)
 			{
-				ev1_tmp(sync_event);
+				handler(sync_event);
 				return;
 			}
 		}
@@ -1962,7 +1961,7 @@ namespace garlanix.hidppio
 				{
 					// Delegate.Combine with a null field simply returns value, so the first
 					// subscription needs no special case.
-					this.m_on_user_activity_broadcast = ((Action<CentppFeature0600.UserActivityEvent>)(System.Delegate.Combine((System.Delegate)(this.m_on_user_activity_broadcast), (System.Delegate)value)));
+					this.m_on_user_activity_broadcast = ((Action<CentppFeature0600.UserActivityEvent>)(System.Delegate.Combine(this.m_on_user_activity_broadcast, value)));
 				}
 				GC.KeepAlive(this);
 			}
@@ -1970,7 +1969,7 @@ namespace garlanix.hidppio
 			{
 				lock(this /* added to comply with CLI spec */)
 				{
-					this.m_on_user_activity_broadcast = ((Action<CentppFeature0600.UserActivityEvent>)(System.Delegate.Remove((System.Delegate)(this.m_on_user_activity_broadcast), (System.Delegate)value)));
+					this.m_on_user_activity_broadcast = ((Action<CentppFeature0600.UserActivityEvent>)(System.Delegate.Remove(this.m_on_user_activity_broadcast, value)));
 				}
 				GC.KeepAlive(this);
 			}
@@ -1980,17 +1979,17 @@ namespace garlanix.hidppio
 		{
 			// The handler is read once into a local so that the check and the invocation see the
 			// same delegate, even if a subscriber unsubscribes on another thread.
-			Action<CentppFeature0600.UserActivityEvent> ev2_tmp = this.m_on_user_activity_broadcast;
+			Action<CentppFeature0600.UserActivityEvent> handler = this.m_on_user_activity_broadcast;
 			
-			if (ev2_tmp != null)
+			if (handler != null)
 			{
-				ev2_tmp(activity_event);
+				handler(activity_event);
 				return;
 			}
 		}
 
-		private global::System.Action<CentppFeature0600.EffectSyncEvent> m_on_effect_sync_broadcast;
-		private global::System.Action<CentppFeature0600.UserActivityEvent> m_on_user_activity_broadcast;
+		private Action<CentppFeature0600.EffectSyncEvent> m_on_effect_sync_broadcast;
+		private Action<CentppFeature0600.UserActivityEvent> m_on_user_activity_broadcast;
 		/// <summary>
 		/// These fields hold the native callback delegates for as long as this object lives.
 		/// </summary>

@@ -502,8 +502,7 @@ namespace garlanix.hidppio
 		/// </summary>
 		internal void set_data(EffectData effect_data){
 			effect_id	= effect_data.effect_id;
-				ByteBuffer source = effect_data.data;
-				data		= source.Clone();
+				data		= effect_data.data.Clone();
 			// Keeps this instance reachable until the assignments above are finished.
 			GC.KeepAlive(this);
 		}
@@ -2267,13 +2266,13 @@ namespace garlanix.hidppio
 		/// </summary>
 		public event Action<EffectSyncEvent> OnEffectSyncBroadcast;
 
-		protected void raise_OnEffectSyncBroadcast(EffectSyncEvent value0)
+		protected void raise_OnEffectSyncBroadcast(EffectSyncEvent sync_event)
 		{
 			// Copying the event to a local means an unsubscribe on another thread between the null
 			// check and the call cannot cause a null invocation.
 			Action<EffectSyncEvent> handler = OnEffectSyncBroadcast;
 			// With no subscribers, the notification is dropped silently.
-			if (handler != null) handler(value0);
+			if (handler != null) handler(sync_event);
 		}
 
 		/// <summary>
@@ -2281,11 +2280,11 @@ namespace garlanix.hidppio
 		/// </summary>
 		public event Action<UserActivityEvent> OnUserActivityBroadcast;
 
-		protected void raise_OnUserActivityBroadcast(UserActivityEvent value0)
+		protected void raise_OnUserActivityBroadcast(UserActivityEvent activity_event)
 		{
 			// The local copy guards against a concurrent unsubscribe, as above.
 			Action<UserActivityEvent> handler = OnUserActivityBroadcast;
-			if (handler != null) handler(value0);
+			if (handler != null) handler(activity_event);
 		}
 
 
