@@ -9,7 +9,7 @@ namespace OnboardMemoryManager.Components
 {
     public class IsTickGaugeInRangeAndEnabledConverter : IMultiValueConverter
     {
-        private const int expectedValuesLenght = 3;
+        private const int expectedValuesLength = 3;
         /// <summary>
         /// Expects, in order: the tick's enabled flag, the tick's step value and the slider value.
         /// Each is read through ToString, so strings and boxed values both parse.
@@ -21,16 +21,16 @@ namespace OnboardMemoryManager.Components
             bool elementEnabled = true;
             // A values array of any length other than three yields true, so the tick shows lit
             // rather than dark when the binding is incomplete.
-            if (values.Length != expectedValuesLenght)
+            if (values.Length != expectedValuesLength)
                 return elementEnabled;
             Boolean isTickEnabled = false;
-            double TickStepValue = 0;
+            double tickStepValue = 0;
             double sliderValue = 0;
             // Single & rather than && so all three TryParse calls run; outcome is false if any one
             // of them fails.
             if (!(outcome &=
                 Boolean.TryParse(values[0].ToString(), out isTickEnabled) &
-                Double.TryParse(values[1].ToString(), out TickStepValue) &
+                Double.TryParse(values[1].ToString(), out tickStepValue) &
                 Double.TryParse(values[2].ToString(), out sliderValue)))
             {
                 // Values that can't be parsed also leave the tick lit, same as a wrong count.
@@ -38,7 +38,7 @@ namespace OnboardMemoryManager.Components
             }
             // A tick is lit when enabled and the slider has reached its step, e.g. step 20 is lit
             // at value 25 and dark at 15.
-            return isTickEnabled && sliderValue >= TickStepValue;
+            return isTickEnabled && sliderValue >= tickStepValue;
         }
         /// <summary>
         /// In range mode every tick at or below the value is lit; otherwise only the tick equal to

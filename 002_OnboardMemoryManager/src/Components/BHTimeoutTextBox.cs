@@ -13,7 +13,7 @@ namespace OnboardMemoryManager.Components
     public class BHTimeoutTextBox : TextBox
     {
         public static DependencyProperty ProfileModelProperty = DependencyProperty.Register(
-            "ProfileModel", typeof(Profile), typeof(BHTimeoutTextBox), new PropertyMetadata(null, onProfileModelPropertyChanged));
+            nameof(ProfileModel), typeof(Profile), typeof(BHTimeoutTextBox), new PropertyMetadata(null, onProfileModelPropertyChanged));
 
 
         private Profile _profileModel;
@@ -75,38 +75,38 @@ namespace OnboardMemoryManager.Components
             if (box != null)
             {
                 string text = box.Text;
-                uint num;
-                bool flag = (text.Trim() == "") || (text.Trim() == OnboardMemoryManager.Properties.Resources.Empty);
-                bool flag2 = uint.TryParse(text, out num);
-                bool flag3 = text.Any<char>(new Func<char, bool>(char.IsLetter));
-                bool flag4 = Regex.IsMatch(text, "[^a-zA-Z0-9\\s]");
+                uint timeout;
+                bool isBlank = (text.Trim() == "") || (text.Trim() == OnboardMemoryManager.Properties.Resources.Empty);
+                bool isNumber = uint.TryParse(text, out timeout);
+                bool hasLetters = text.Any(char.IsLetter);
+                bool hasSymbols = Regex.IsMatch(text, "[^a-zA-Z0-9\\s]");
                 HIDProfile profileModel = this._profileModel as HIDProfile;
                 if (profileModel != null)
                 {
                     // Letters, punctuation (including a minus sign or decimal point) or blank text
                     // restore the stored timeout instead of being parsed, and any validation error
                     // on the binding is cleared.
-                    if ((flag3 || flag4) || flag)
+                    if ((hasLetters || hasSymbols) || isBlank)
                     {
                         box.Text = profileModel.BunnyHoppingTimeout.ToString();
                         Validation.ClearInvalid(box.GetBindingExpression(TextBox.TextProperty));
                     }
-                    else if (flag2)
+                    else if (isNumber)
                     {
                         // Out-of-range input is pulled into 100–1000 before rounding, so 50
                         // becomes 100 and 5000 becomes 1000; 1449 stays in range and rounds to
                         // 1400.
-                        num = MathHelpers.Clamp<uint>(num, _bunny_hopping_timeout_min, _bunny_hopping_timeout_max);
-                        int num2 = BunnyHoppingHelper.RoundToNearestHundred(num);
+                        timeout = MathHelpers.Clamp(timeout, _bunny_hopping_timeout_min, _bunny_hopping_timeout_max);
+                        int roundedTimeout = BunnyHoppingHelper.RoundToNearestHundred(timeout);
                         // The profile is marked dirty only when the rounded value differs, so
                         // retyping the stored value leaves it unmodified.
-                        if (num2 != profileModel.BunnyHoppingTimeout)
+                        if (roundedTimeout != profileModel.BunnyHoppingTimeout)
                         {
                             profileModel.Dirty = true;
-                            profileModel.BunnyHoppingTimeout = (uint)num2;
+                            profileModel.BunnyHoppingTimeout = (uint)roundedTimeout;
                         }
                         // The box always shows the clamped, rounded value, not what was typed.
-                        box.Text = num2.ToString();
+                        box.Text = roundedTimeout.ToString();
                     }
                     else
                     {
