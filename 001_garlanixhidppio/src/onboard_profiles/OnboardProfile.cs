@@ -15,13 +15,12 @@ namespace garlanix.hidppio.onboard_profiles
         /// </summary>
         protected sealed override unsafe void DoDispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            NativeStandard.ByteVector* local;
-            local = this.m_native_sector;
-            if (local != null)
+            NativeStandard.ByteVector* sector = this.m_native_sector;
+            if (sector != null)
             {
                 // Contents are destroyed first, then the vector itself is freed.
-                NativeModule.byte_vector_destroy(local);
-                NativeModule.delete((void*) local, 24UL);
+                NativeModule.byte_vector_destroy(sector);
+                NativeModule.delete((void*) sector, 24UL);
                 this.m_native_sector = null;
             }
         }
