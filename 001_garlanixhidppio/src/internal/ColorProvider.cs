@@ -9,9 +9,9 @@ namespace garlanix.hidppio.@internal
 		public unsafe System.Drawing.Color GetColor()
 		{
 			// KeepAlive keeps the provider reachable until the native colour call returns.
-			var _retval = Module1.gta(m_lambda);
+			var result = Module1.InvokeColorLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

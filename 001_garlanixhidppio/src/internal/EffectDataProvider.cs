@@ -9,9 +9,9 @@ namespace garlanix.hidppio.@internal
 		public unsafe garlanix.hidppio.Feature8070.EffectData GetEffectData()
 		{
 			// KeepAlive keeps m_lambda from being disposed by finalization during the native call.
-			var _retval = Module1.gtc(m_lambda);
+			var result = Module1.InvokeEffectDataLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// KeepAlive prevents finalization from freeing m_lambda before the native call
 			// returns.
-			var _retval = Module1.gsy(m_lambda);
+			var result = Module1.InvokeEffectSettingsLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

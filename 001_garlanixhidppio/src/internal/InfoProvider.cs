@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// KeepAlive keeps the provider reachable until the native call through m_lambda
 			// returns.
-			var _retval = Module1.gsm(m_lambda);
+			var result = Module1.InvokeInfoLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// KeepAlive stops finalization and disposal of m_lambda during the native binning
 			// call.
-			var _retval = Module1.gsu(m_lambda);
+			var result = Module1.InvokeLEDBinningLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

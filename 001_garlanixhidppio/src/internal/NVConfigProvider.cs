@@ -9,9 +9,9 @@ namespace garlanix.hidppio.@internal
 		public unsafe garlanix.hidppio.Feature8070.NVConfig GetNVConfig()
 		{
 			// KeepAlive holds the provider until the native call through m_lambda has finished.
-			var _retval = Module1.gss(m_lambda);
+			var result = Module1.InvokeNVConfigLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// The native call reads through m_lambda; KeepAlive stops the provider from being
 			// finalized and disposing it mid-call.
-			var _retval = Module1.gpu(m_lambda);
+			var result = Module1.InvokeReportRatesLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// KeepAlive keeps this provider alive until the native call through m_lambda has
 			// returned.
-			var _retval = Module1.gsw(m_lambda);
+			var result = Module1.InvokeSWControlLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

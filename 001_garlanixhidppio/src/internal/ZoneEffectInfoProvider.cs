@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// KeepAlive keeps this provider from being finalized while the native call still uses
 			// m_lambda.
-			var _retval = Module1.gsq(m_lambda);
+			var result = Module1.InvokeZoneEffectInfoLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 

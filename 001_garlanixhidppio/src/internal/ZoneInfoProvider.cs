@@ -10,9 +10,9 @@ namespace garlanix.hidppio.@internal
 		{
 			// KeepAlive holds the provider alive until the native zone-info call through m_lambda
 			// returns.
-			var _retval = Module1.gso(m_lambda);
+			var result = Module1.InvokeZoneInfoLambda(m_lambda);
 			GC.KeepAlive(this);
-			return _retval;
+			return result;
 		}
 	}
 
