@@ -9,14 +9,14 @@ internal partial class Module1
     #region Methods
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe extern static void delete(void* p0, UInt64 p1);
+    internal unsafe extern static void delete(void* pointer, UInt64 size);
 
     /// <summary>
     /// The size passed to the sized delete must be the record's allocated size, 16 bytes. The
     /// memory is freed only when _Dealloc is set, so passing false runs no release and leaves the
     /// storage to its owner.
     /// </summary>
-    internal unsafe static void FreeSmallBlockAfk(NativeStandard.NativeRecord40* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeSmallBlock(NativeStandard.NativeRecord40* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -28,7 +28,7 @@ internal partial class Module1
     /// Medium blocks are 32 bytes, and this size must match what was allocated for them. Nothing is
     /// freed unless _Dealloc is true.
     /// </summary>
-    internal unsafe static void FreeMediumBlockAfl(NativeStandard.NativeMediumBlockA* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockA* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -36,7 +36,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void DisposeEffectData2(garlanix.hidppio.feature_8071.effect_data* self)
+    internal unsafe static void DisposeEffectData(garlanix.hidppio.feature_8071.effect_data* self)
     {
     }
 
@@ -50,23 +50,23 @@ internal partial class Module1
         TidyQueueHeader((NativeStandard.QueueHeaderBase*)self);
     }
 
-    internal unsafe static void DisposeNvConfig2(garlanix.hidppio.feature_8071.nv_config* self)
+    internal unsafe static void DisposeNvConfig(garlanix.hidppio.feature_8071.nv_config* self)
     {
     }
 
-    internal unsafe static void DisposeLedBinInfo2(garlanix.hidppio.feature_8071.led_bin_info* self)
+    internal unsafe static void DisposeLedBinInfo(garlanix.hidppio.feature_8071.led_bin_info* self)
     {
     }
 
-    internal unsafe static void DisposeSwControlConfig2(garlanix.hidppio.feature_8071.sw_control_config* self)
+    internal unsafe static void DisposeSwControlConfig(garlanix.hidppio.feature_8071.sw_control_config* self)
     {
     }
 
-    internal unsafe static void DisposeRgbPowerModeConfig2(garlanix.hidppio.feature_8071.rgb_power_mode_config* self)
+    internal unsafe static void DisposeRgbPowerModeConfig(garlanix.hidppio.feature_8071.rgb_power_mode_config* self)
     {
     }
 
-    internal unsafe static void DisposeRgbPowerMode2(garlanix.hidppio.feature_8071.rgb_power_mode* self)
+    internal unsafe static void DisposeRgbPowerMode(garlanix.hidppio.feature_8071.rgb_power_mode* self)
     {
     }
 
@@ -110,7 +110,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void FreeSmallBlockAia(NativeStandard.NativeRecord27* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeSmallBlock(NativeStandard.NativeRecord27* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -118,7 +118,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void FreeMediumBlockAib(NativeStandard.NativeMediumBlockB* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockB* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -126,7 +126,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void FreeMediumBlockAic(NativeStandard.NativeMediumBlockC* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockC* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -134,23 +134,23 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void delete(void* A_0, void* A_1, h.__clr_placement_new_t A_2)
+    internal unsafe static void delete(void* pointer, void* place, h.__clr_placement_new_t tag)
     {
     }
 
-    internal unsafe static void DisposeRgb8Data2(garlanix.hidppio.feature_8081.rgb8_data* self)
+    internal unsafe static void DisposeRgb8Data(garlanix.hidppio.feature_8081.rgb8_data* self)
     {
     }
 
-    internal unsafe static void DisposeRgbDeltaData2(garlanix.hidppio.feature_8081.rgb_delta_data* self)
+    internal unsafe static void DisposeRgbDeltaData(garlanix.hidppio.feature_8081.rgb_delta_data* self)
     {
     }
 
-    internal unsafe static void DisposeZoneSetpoint2(garlanix.hidppio.feature_8081.zone_setpoint* self)
+    internal unsafe static void DisposeZoneSetpoint(garlanix.hidppio.feature_8081.zone_setpoint* self)
     {
     }
 
-    internal unsafe static void DisposeRangeSetpoint2(garlanix.hidppio.feature_8081.range_setpoint* self)
+    internal unsafe static void DisposeRangeSetpoint(garlanix.hidppio.feature_8081.range_setpoint* self)
     {
     }
 
@@ -367,7 +367,7 @@ internal partial class Module1
         return (garlanix.hidppio.feature_8081.zone_setpoint*)memory;
     }
 
-    internal unsafe static void FreeSmallBlockAjn(NativeStandard.NativeRecord362* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeSmallBlock(NativeStandard.NativeRecord362* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -385,7 +385,7 @@ internal partial class Module1
         TidyRegistryNode(self);
     }
 
-    internal unsafe static void FreeSmallBlockAkb(NativeStandard.NativeRecord42* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeSmallBlock(NativeStandard.NativeRecord42* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -541,11 +541,11 @@ internal partial class Module1
         return new global::System.Func<Int32>(new global::garlanix.hidppio.@internal.LambdaDelegateAdapter(lambda).Invoke);
     }
 
-    internal unsafe static void DisposeAmfRecord(NativeStandard.DataRecord* self)
+    internal unsafe static void DisposeDataRecord(NativeStandard.DataRecord* self)
     {
     }
 
-    internal unsafe static void FreeSmallBlockAml(NativeStandard.NativeRecord352* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeSmallBlock(NativeStandard.NativeRecord352* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -553,7 +553,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void FreeMediumBlockAmm(NativeStandard.NativeMediumBlockD* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockD* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -561,7 +561,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void FreeMediumBlockAmn(NativeStandard.NativeMediumBlockE* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockE* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -640,7 +640,7 @@ internal partial class Module1
         TidyTimerGroup(self);
     }
 
-    internal unsafe static void FreeSmallBlockAof(NativeStandard.NativeRecord342* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeSmallBlock(NativeStandard.NativeRecord342* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -648,7 +648,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void FreeMediumBlockAog(NativeStandard.NativeMediumBlockF* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockF* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -681,7 +681,7 @@ internal partial class Module1
         TidyCallbackNode(self);
     }
 
-    internal unsafe static void FreeMediumBlockApk(NativeStandard.NativeMediumBlockG* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockG* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -689,7 +689,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void FreeMediumBlockApl(NativeStandard.NativeMediumBlockH* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
+    internal unsafe static void FreeMediumBlock(NativeStandard.NativeMediumBlockH* self, [MarshalAs(UnmanagedType.U1)] Boolean _Dealloc)
     {
         if (_Dealloc)
         {
@@ -838,7 +838,7 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     [PrePrepareMethod]
     [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-    internal static void OnUnloadEvent(Object A_0, EventArgs A_1)
+    internal static void OnUnloadEvent(Object sender, EventArgs e)
     {
         // Cleanup runs only when ProcessStatus is set. The exchange lets only the first of several
         // unload events through, so the count is decremented once per module.
