@@ -141,7 +141,7 @@ public sealed class HidppDeviceProvider : Disposable {
 			// The devices already present are announced to the new handler under the same lock
 			// that announces new ones, so it hears each device once.
 			lock (m_devices_lock) {
-				m_device_added = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Combine(m_device_added, value);
+				m_device_added = (System.Action<DeviceBase>)System.Delegate.Combine(m_device_added, value);
 				foreach (DeviceBase device in m_devices.Values) {
 					value.Invoke(device);
 				}
@@ -150,7 +150,7 @@ public sealed class HidppDeviceProvider : Disposable {
 		}
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
 		remove {
-			m_device_added = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Remove(m_device_added, value);
+			m_device_added = (System.Action<DeviceBase>)System.Delegate.Remove(m_device_added, value);
 			System.GC.KeepAlive(this);
 		}
 	}
@@ -167,12 +167,12 @@ public sealed class HidppDeviceProvider : Disposable {
 	public event System.Action<DeviceBase> DeviceRemoved {
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
 		add {
-			m_device_removed = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Combine(m_device_removed, value);
+			m_device_removed = (System.Action<DeviceBase>)System.Delegate.Combine(m_device_removed, value);
 			System.GC.KeepAlive(this);
 		}
 		[System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.Synchronized )]
 		remove {
-			m_device_removed = (System.Action<garlanix.hidppio.DeviceBase>)System.Delegate.Remove(m_device_removed, value);
+			m_device_removed = (System.Action<DeviceBase>)System.Delegate.Remove(m_device_removed, value);
 			System.GC.KeepAlive(this);
 		}
 	}
