@@ -104,13 +104,13 @@ namespace garlanix.hidppio
 			GC.KeepAlive (this);
 			return temp;
 		}
-		internal virtual IEnumerator GetEnumerator1 ()
+		internal virtual IEnumerator GetNonGenericEnumerator ()
 		{
 			return GetEnumerator ();
 		}
 		IEnumerator System.Collections.IEnumerable.GetEnumerator ()
 		{
-			return GetEnumerator1 ();
+			return GetNonGenericEnumerator ();
 		}
 		/// <summary>
 		/// The new buffer owns a separate copy, so edits to either do not reach the other.
