@@ -23,9 +23,9 @@ namespace garlanix.hidppio
 		}
 		public virtual IEnumerator<byte> GetEnumerator ()
 		{
-			var temp = ((IEnumerable<byte>)m_internal_array).GetEnumerator ();
+			var enumerator = ((IEnumerable<byte>)m_internal_array).GetEnumerator ();
 			GC.KeepAlive (this);
-			return temp;
+			return enumerator;
 		}
 		IEnumerator System.Collections.IEnumerable.GetEnumerator ()
 		{

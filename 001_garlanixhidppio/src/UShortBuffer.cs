@@ -100,9 +100,9 @@ namespace garlanix.hidppio
 		}
 		public virtual IEnumerator<ushort> GetEnumerator ()
 		{
-			var temp = ((IEnumerable<ushort>)m_internal_array).GetEnumerator ();
+			var enumerator = ((IEnumerable<ushort>)m_internal_array).GetEnumerator ();
 			GC.KeepAlive (this);
-			return temp;
+			return enumerator;
 		}
 		internal virtual IEnumerator GetNonGenericEnumerator ()
 		{
@@ -123,9 +123,9 @@ namespace garlanix.hidppio
 		}
 		public virtual ushort[] ToArray ()
 		{
-			var temp = (ushort[])m_internal_array.Clone ();
+			var copy = (ushort[])m_internal_array.Clone ();
 			GC.KeepAlive (this);
-			return temp;
+			return copy;
 		}
 		/// <summary>
 		/// Wraps the given array without copying, so writes through the indexer reach the caller's
